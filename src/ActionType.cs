@@ -1,0 +1,89 @@
+using UnityEngine;
+
+/// <summary>
+/// Values are grouped in numbered blocks by area, with gaps left between blocks. Unity saves enum
+/// fields as their integer value, so renumbering an entry changes what existing scenes and prefabs
+/// refer to.
+/// </summary>
+public enum ActionType {
+    /// <summary>
+    /// -1 stands for "no action" and lies outside every block.
+    /// </summary>
+    NONE = -1,
+
+    // Scenes
+    SCENE_LOAD_MENU = 0,
+    SCENE_LOAD_GAME = 1,
+    SCENE_LOAD_LEVELS = 2,
+    SCENE_LOAD_END_GAME = 3,
+
+    // Application
+    APP_EXIT_GAME = 400,
+    APP_START_GAME = 401,
+    APP_LOAD_BACK = 500,
+
+    // MAIN
+    MAIN_SCENE_SHOW_MAIN_MENU = 1000,
+    MAIN_SCENE_SHOW_OPTIONS = 1001,
+    MAIN_SCENE_SHOW_LEADERBOARD = 1002,
+    MAIN_SCENE_SHOW_CREDITS = 1003,
+    MAIN_SCENE_SHOW_EXIT_SURE = 1004,
+    MAIN_SCENE_BACK = 1005,
+    /// <summary>
+    /// Combined hide-and-show entries run from 1010, apart from the single show actions at 1000.
+    /// </summary>
+    MAIN_SCENE_HIDE_MENU_AND_SHOW_OPTIONS = 1010,
+    MAIN_SCENE_HIDE_MENU_AND_SHOW_LEADERBOARD = 1011,
+    MAIN_SCENE_HIDE_OPTIONS_AND_SHOW_CREDITS = 1012,
+    MAIN_SCENE_HIDE_OPTIONS_AND_SHOW_MENU = 1013,
+    MAIN_SCENE_HIDE_LEADERBOARD_AND_SHOW_MENU = 1014,
+    MAIN_SCENE_HIDE_CREDITS_AND_SHOW_OPTIONS = 1015,
+    MAIN_SCENE_HIDE_MENU_AND_SHOW_EXIT_SURE = 1016,
+    MAIN_SCENE_HIDE_EXIT_SURE_AND_SHOW_MENU = 1017,
+    
+
+    MAIN_SCENE_NEXT_PAGE_CREDITS = 1020,
+    MAIN_SCENE_NEXT_TIP = 1021,
+
+    // GAME
+    GAME_SCENE_PAUSE = 1500,
+    GAME_SCENE_RESUME = 1501,
+
+    GAME_SCENE_USE_BT_CAR_BURST = 1502,
+    GAME_SCENE_USE_BT_PAINT_CAR = 1503,
+    GAME_SCENE_USE_BT_EXPLODE_CARS = 1504,
+    GAME_SCENE_USE_BT_ELECTRICITY_FAILURE = 1505,
+    GAME_SCENE_USE_BT_EXTRA_TIME = 1506,
+
+    
+    // LEVEL
+    LEVEL_RESTART = 1700,
+    LEVEL_NEXT_LEVEL = 1701,
+
+    // LEVELS
+    LEVELS_SCENE_SHOW_ITEMS_BOX = 2000,
+    LEVELS_SCENE_START_LEVEL = 2001,
+    LEVELS_SCENE_SHOW_SELECT_LEVEL = 2002,
+
+    // WINDOWS
+    WINDOWS_SHOW = 2500,
+    WINDOWS_CLOSE = 2501,
+    WINDOWS_SHOW_CLOSE = 2502,
+    WINDOWS_WARNING = 2503,
+    
+    // GOOGLE
+    GPGS_SHOW_LEADERBOARD = 10000, 
+    GPGS_LOGIN = 10001,
+    GPGS_LOGOUT = 10002,
+    GPGS_SHOW_ACHIEVEMENTS = 10003,
+
+    // Configuration
+    CONFIGURATION_MUSIC_OFF = 11000,
+    CONFIGURATION_SOUND_OFF = 11001,
+    CONFIGURATION_CHANGE_LANGUAGE = 11002,
+    CONFIGURATION_HIDE_TUTORIALS = 11003,
+
+    // AD
+    SHOW_AD_ALLOW_SKIPPING = 20000,
+    SHOW_AD_NOT_ALLOW_SKIPPING = 20001,
+}

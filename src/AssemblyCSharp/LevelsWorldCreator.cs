@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace AssemblyCSharp
+{
+    /// <summary>
+    /// Holds no members, so creating it has no effect on the level map.
+    /// </summary>
+    public class LevelsWorldCreator
+    {
+    }
+}

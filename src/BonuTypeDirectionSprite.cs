@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+[Serializable]
+public class BonuTypeDirectionSprite{
+	public Level.Bonu.j bonuType;
+	public List<DirectionSprite> sprites;
+	
+	/// <summary>
+	/// The field is named by a string, so renaming bonuType also requires changing this literal.
+	/// </summary>
+	public static BonuTypeDirectionSprite GetBonuTypeDirectionSpriteByBonuType(Level.Bonu.j searchBy, IEnumerable<BonuTypeDirectionSprite> enumearable){
+		return IEnumerableSearch.GetObjectByFieldValue<BonuTypeDirectionSprite>(searchBy, enumearable, "bonuType");
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public interface BonusEffectHandler
+{
+    /// <summary>
+    /// Both methods take the same bonus type and road pair.
+    /// </summary>
+    void PerformBonus(Level.Bonu.j bonusType, Road road);
+
+    GameObject GetGameObjectJump(Level.Bonu.j bonusType, Road road);
+}

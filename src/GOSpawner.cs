@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Repeatedly spawns a column of prefab instances, one per SpawnInfo, each offset along x and
+/// moving to posXEnd.
+/// </summary>
+public class GOSpawner: MonoBehaviour
+{	
+	public GameObject goPrefab;
+	
+	public float goGroupCreationInterval = 4f;
+	
+	public float goSpeed = 0.1f;
+	
+	public float goSpace = 3f;
+	
+	public List<GOSpawner.SpawnInfo> gos;
+	
+	public float posXSpawn = -12f;
+	
+	public float posXEnd = -12f;
+	
+	public bool preWarm;
+	
+	public float preWarmPosX;
+	
+	public Transform relativeSpawn;
+	
+	void Start ()
+	{
+		
+		float time = 0f;
+		if (preWarm)
+		{
+			
+			CreateGameObjectsGroupPreWarm();
+			// With prewarm the first regular group waits one interval so the two do not overlap.
+			time = goGroupCreationInterval;
+		}
+		
+		InvokeRepeating("CreateGameObjectsGroupNormal", time, goGroupCreationInterval);
+		
+		// Runs after the first group is created, and assigning through a null Transform throws, so
+		// relativeSpawn must be set.
+		if (relativeSpawn == null)
+		{
+			relativeSpawn.position = new Vector3(0f, 0f, 0f);
+		}
+		
+	}
+	
+	void CreateGameObjectsGroupPreWarm ()
+	{
+		CreateGameObjectsGroup(preWarmPosX);
+	}
+	
+	void CreateGameObjectsGroupNormal ()
+	{
+		CreateGameObjectsGroup(0f);
+	}
+	
+	void CreateGameObjectsGroup (float posX)
+	{
+		foreach (GOSpawner.SpawnInfo current in gos)
+		{
+			
+			GameObject gameObject = (GameObject)Object.Instantiate(goPrefab, new Vector3(posXSpawn, current.posY, -1f) + new Vector3(relativeSpawn.position.x + posX, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
+			// z scale 0 flattens the object; only x and y follow size.
+			gameObject.transform.localScale = new Vector3(current.size, current.size, 0f);
+			Move move = (Move)gameObject.GetComponent(typeof(Move));
+			if (move != null)
+			{
+				
+				move.endPosition = new Vector3(posXEnd, current.posY, -1f) + new Vector3(relativeSpawn.position.x + posX, 0f, 0f);
+				move.speed = goSpeed;
+				move.destroy = false;
+			}
+			
+			// Each later entry in gos spawns goSpace further left.
+			posX -= goSpace;
+		}
+		
+	}
+
+	public GOSpawner ()
+	{
+	}
+	
+	[System.Serializable]
+	public class SpawnInfo
+	{
+		public float posY;
+		
+		public float size;
+
+		public SpawnInfo ()
+		{
+		}
+	}
+}
