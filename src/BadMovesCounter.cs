@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Level;
 
 public class BadMovesCounter : MonoBehaviour, IConstraint, Interface {
 	public IntDecreaser intDecreaser;

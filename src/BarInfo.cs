@@ -7,7 +7,7 @@ public class BarInfo : MonoBehaviour
 	public class ObjetiveIcon 
 	{
 		public Sprite icon;
-		public Level.Objective.f objetive;
+		public Level.Objective.ObjectiveKind objetive;
 		public bool showText;
     }
     
@@ -15,7 +15,7 @@ public class BarInfo : MonoBehaviour
 	public class ConstraintIcon 
 	{
 		public Sprite icon;
-		public Level.Constraint.h constraint;
+		public Level.Constraint.ConstraintKind constraint;
 		public bool showText;
     }
     
@@ -70,7 +70,7 @@ public class BarInfo : MonoBehaviour
 
     private string Format(Level.TypeValue tv)
     {
-        if (tv.Type == (int)Level.Objective.f.TIME)
+        if (tv.Type == (int)Level.Constraint.ConstraintKind.TIME)
         {
             return tv.Value.ToString();
         }

@@ -5,13 +5,13 @@ using System.Collections.Generic;
 
 [Serializable]
 public class BonuTypeDirectionSprite{
-	public Level.Bonu.j bonuType;
+	public Level.Bonu.BonusKind bonuType;
 	public List<DirectionSprite> sprites;
 	
 	/// <summary>
 	/// The field is named by a string, so renaming bonuType also requires changing this literal.
 	/// </summary>
-	public static BonuTypeDirectionSprite GetBonuTypeDirectionSpriteByBonuType(Level.Bonu.j searchBy, IEnumerable<BonuTypeDirectionSprite> enumearable){
+	public static BonuTypeDirectionSprite GetBonuTypeDirectionSpriteByBonuType(Level.Bonu.BonusKind searchBy, IEnumerable<BonuTypeDirectionSprite> enumearable){
 		return IEnumerableSearch.GetObjectByFieldValue<BonuTypeDirectionSprite>(searchBy, enumearable, "bonuType");
 	}
 }

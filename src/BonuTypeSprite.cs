@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 [System.Serializable]
 public class BonuTypeSprite {
-	public Level.Bonu.j bonuType;
+	public Level.Bonu.BonusKind bonuType;
 	public UnityEngine.Sprite sprite;
 
 	/// <summary>

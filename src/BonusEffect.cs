@@ -18,11 +18,11 @@ public class BonusEffect : MonoBehaviour {
 
 	private Action<BonusEffect, Road> OnBonusActiveted;
 
-	private Level.Bonu.TYPE bonusType;
-	private IList<Level.Bonu.TYPE> bonusTypes;
+	private Level.Bonu.BonusKind bonusType;
+	private IList<Level.Bonu.BonusKind> bonusTypes;
 	private Road road;
 
-	public Level.Bonu.TYPE BonusType {
+	public Level.Bonu.BonusKind BonusType {
 		get {
 			return bonusType;
 		}
@@ -42,7 +42,7 @@ public class BonusEffect : MonoBehaviour {
 
 	
 
-	public void Configure(Level.Bonu.TYPE bonusType, bool onSpawn) {
+	public void Configure(Level.Bonu.BonusKind bonusType, bool onSpawn) {
 		this.BonusType = bonusType;
 	}
 

@@ -20,7 +20,7 @@ public class BonusEffectBox : MonoBehaviour {
 	}
 
 
-	public void Configure(Level.Bonu.TYPE bonusType, bool boxOpened, bool onSpawn) {
+	public void Configure(Level.Bonu.BonusKind bonusType, bool boxOpened, bool onSpawn) {
 		gameObject.SetActive(true);
 
 		this.boxOpened = boxOpened;

@@ -1,17 +1,16 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Level.Bonu;
 
 public class BonusEffectsUnlockment : MonoBehaviour
 {
     public List<BonusEffectUnlockment> bonusEffectsUnlockment;
 
-    public List<j>
+    public List<Level.Bonu.BonusKind>
     GetBonusEffectsUnlocked(int progress)
     {
         // Types come out in list order, and a type listed twice appears twice.
-        List<Level.Bonu.j> list = new List<j>();
+        List<Level.Bonu.BonusKind> list = new List<Level.Bonu.BonusKind>();
         foreach(BonusEffectUnlockment effect in bonusEffectsUnlockment) {
             if (effect.IsBonusUnlocked(progress)) {
                 list.Add(effect.type);
@@ -21,7 +20,7 @@ public class BonusEffectsUnlockment : MonoBehaviour
     }
 
     public bool
-    IsBonusUnlocked(j type, int progress)
+    IsBonusUnlocked(Level.Bonu.BonusKind type, int progress)
     {
         BonusEffectUnlockment unlockment = GetBonusEffectUnlockByType(type);
         // A type with no entry counts as locked at any progress.
@@ -30,7 +29,7 @@ public class BonusEffectsUnlockment : MonoBehaviour
     }
 
     private BonusEffectUnlockment
-    GetBonusEffectUnlockByType(j type)
+    GetBonusEffectUnlockByType(Level.Bonu.BonusKind type)
     {
         foreach(BonusEffectUnlockment effect in bonusEffectsUnlockment) {
             // The first entry with a matching type wins, so later duplicates are never consulted.

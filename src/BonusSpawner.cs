@@ -13,13 +13,13 @@ public class BonusSpawner : MonoBehaviour, GameComponent {
 	public float bonusCreationProbablity = 0.5f; // 0.5 == 50%
 	public float bonusCreationInterval = 1;
 	private float bonusCreationProbablityPercentage;
-	private IList<Level.Bonu.TYPE> bonus;
+	private IList<Level.Bonu.BonusKind> bonus;
 
 	void Start () {
 		bonusCreationProbablityPercentage = bonusCreationProbablity * 100;
 	}
 
-	public void Configure(IList<Level.Bonu.TYPE> bonus) {
+	public void Configure(IList<Level.Bonu.BonusKind> bonus) {
 		this.bonus = bonus;
 	}
 

@@ -20,7 +20,7 @@ public class BonusUnlockment{
 
 [Serializable]
 public class BonusEffectUnlockment: BonusUnlockment{
-	public Level.Bonu.j type;
+	public Level.Bonu.BonusKind type;
 }
 
 [Serializable]

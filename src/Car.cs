@@ -129,7 +129,7 @@ public class Car : MonoBehaviour {
 		carNormal.Configure(ValidDirection, spriteIndex);
 	}
 
-	private void InitCarBonus(IList<Road> roads, Direction direction, Type carType, Level.Bonu.TYPE bonuType, bool boxOpened) {
+	private void InitCarBonus(IList<Road> roads, Direction direction, Type carType, Level.Bonu.BonusKind bonuType, bool boxOpened) {
 		InitCar(roads, direction, carType);
 		bonusCar.Configure(bonuType, boxOpened, true);
 		bonusCar.BonusEffect.AddListener(OnBonusActivetedEvent);

@@ -17,7 +17,7 @@ public class CarBonus : MonoBehaviour {
 		}
 	}
 	
-	public void Configure(Level.Bonu.TYPE bonuType, bool boxOpened, bool onSpawn) {
+	public void Configure(Level.Bonu.BonusKind bonuType, bool boxOpened, bool onSpawn) {
 		gameObject.SetActive(true);
 
 		if (rotateInifinite != null) {

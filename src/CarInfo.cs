@@ -1,5 +1,4 @@
 using UnityEngine;
-using Level;
 
 /// <summary>
 /// Data for one car; each public constructor fills only the fields for its car type and leaves the
@@ -14,7 +13,7 @@ public class CarInfo {
     public bool showFeedback;
     
     //Constructor for BonuCar
-    public Bonu.BonusType bonuType;
+    public Level.Bonu.BonusKind bonuType;
     public bool boxOpened;
     
     //Constructor for BombCar
@@ -36,7 +35,7 @@ public class CarInfo {
     /// <summary>
     /// Bonus cars always use Direction.ANY.
     /// </summary>
-    public CarInfo(Bonu.BonusType bonuType, bool boxOpened, bool showFeedback) : this(Car.Type.BONUS, Direction.ANY, showFeedback) {
+    public CarInfo(Level.Bonu.BonusKind bonuType, bool boxOpened, bool showFeedback) : this(Car.Type.BONUS, Direction.ANY, showFeedback) {
         this.bonuType = bonuType;
         this.boxOpened = boxOpened;
     }

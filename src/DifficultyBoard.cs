@@ -58,7 +58,7 @@ public class DifficultyBoard : MonoBehaviour {
 			// Listeners are told only when the clamped value actually changes, with INCREASE or
 			// DECREASE to show the direction.
 			if(previousDifficutly != Difficulty) {
-				OnDifficultyChange(difficultyUpClip, previousDifficutly > Difficulty ? Garage.ListenerType.DECREASE : Garage.ListenerType.INCREASE);
+				OnDifficultyChange(difficultyUpClip, previousDifficutly > Difficulty ? Garage.ListenerType.DIFFICULTY_DECREASE : Garage.ListenerType.DIFFICULTY_INCREASE);
 			}
 		}
 	}

@@ -31,7 +31,7 @@ public class EndGameWindows : MonoBehaviour {
 		this.levelPlayed = levelPlayed;
 		levelNumber.Text = MultiLanguageSupport.Instance().GetWordArgs(MultiLanguageSupport.WordKey.LEVEL, "" + levelPlayed.level.LevelNumber);
 		spriteRenderer.sprite = BoolSprite.GetBoolSpriteByBoolean (levelPlayed.passed, sprites).sprite;
-		title.Text = MultiLanguageSupport.Instance().GetWord(levelPlayed.passed ? MultiLanguageSupport.WordKey.LEVEL_WINNED_TITLE : MultiLanguageSupport.WordKey.LEVEL_LOSED_TITLE);
+		title.Text = MultiLanguageSupport.Instance().GetWord(levelPlayed.passed ? MultiLanguageSupport.WordKey.YOU_WIN : MultiLanguageSupport.WordKey.YOU_LOSE);
 		// Only one list is hidden, chosen by the outcome. Objects in the other list keep their
 		// scene state.
 		System.Collections.Generic.List<GameObject> toHide = levelPlayed.passed ? hideOnWin : hideOnLose;

@@ -31,22 +31,22 @@ public class GameConfiguration : MonoBehaviour {
 
         // These three bonus effects are offered in every level. The constraint loop adds more only
         // when the matching constraint is present.
-        IList<Level.Bonu.j> availableBonusType = new List<Level.Bonu.j>();
-        availableBonusType.Add(Level.Bonu.j.EXTRA_POINTS);
-        availableBonusType.Add(Level.Bonu.j.ATIVE_ROAD);
-        availableBonusType.Add(Level.Bonu.j.PAINT_CAR);
+        IList<Level.Bonu.BonusKind> availableBonusType = new List<Level.Bonu.BonusKind>();
+        availableBonusType.Add(Level.Bonu.BonusKind.EXTRA_POINTS);
+        availableBonusType.Add(Level.Bonu.BonusKind.ATIVE_ROAD);
+        availableBonusType.Add(Level.Bonu.BonusKind.PAINT_CAR);
 
         // Bonus effects with no entry here are ignored when they are activated. The queue handles
         // two effect types.
-        gc.bonusHandlers = new Dictionary<Level.Bonu.j, BonusEffectHandler>();
-        gc.bonusHandlers[Level.Bonu.j.ANTI_PARK_DECREASE] = gc.queue;
-        gc.bonusHandlers[Level.Bonu.j.ATIVE_ROAD] = gc.spawner;
-        gc.bonusHandlers[Level.Bonu.j.EXTRA_COUNTER_BAD_MOVES] = gc.badMoves;
-        gc.bonusHandlers[Level.Bonu.j.EXTRA_COUNTER_CAR_BOMBS] = gc.bombCars;
-        gc.bonusHandlers[Level.Bonu.j.EXTRA_POINTS] = gc.pointsSpot;
-        gc.bonusHandlers[Level.Bonu.j.EXTRA_TIME] = gc.timeBoard;
-        gc.bonusHandlers[Level.Bonu.j.GARAGE_DIFFICULTY_DECREASE] = gc.garage;
-        gc.bonusHandlers[Level.Bonu.j.PAINT_CAR] = gc.queue;
+        gc.bonusHandlers = new Dictionary<Level.Bonu.BonusKind, BonusEffectHandler>();
+        gc.bonusHandlers[Level.Bonu.BonusKind.ANTI_PARK_DECREASE] = gc.queue;
+        gc.bonusHandlers[Level.Bonu.BonusKind.ATIVE_ROAD] = gc.spawner;
+        gc.bonusHandlers[Level.Bonu.BonusKind.EXTRA_COUNTER_BAD_MOVES] = gc.badMoves;
+        gc.bonusHandlers[Level.Bonu.BonusKind.EXTRA_COUNTER_CAR_BOMBS] = gc.bombCars;
+        gc.bonusHandlers[Level.Bonu.BonusKind.EXTRA_POINTS] = gc.pointsSpot;
+        gc.bonusHandlers[Level.Bonu.BonusKind.EXTRA_TIME] = gc.timeBoard;
+        gc.bonusHandlers[Level.Bonu.BonusKind.GARAGE_DIFFICULTY_DECREASE] = gc.garage;
+        gc.bonusHandlers[Level.Bonu.BonusKind.PAINT_CAR] = gc.queue;
 
         IList<Level.Constraint> constraints = level.Constraints;
 
@@ -55,7 +55,7 @@ public class GameConfiguration : MonoBehaviour {
         // and no bonus effects, so the garage's bonus list stays unset.
         if (constraints != null) {
             foreach (Level.Constraint constraint in constraints) {
-                if (constraint.ConstraintType == Level.Constraint.h.TIME) {
+                if (constraint.ConstraintType == Level.Constraint.ConstraintKind.TIME) {
                     gc.components.Add(gc.timeBoard);
                     gc.components.Add(gc.timeImage);
                     gc.timeBoard.AddListenerOnTimeChange(gc.OnTimeOver);
@@ -63,35 +63,35 @@ public class GameConfiguration : MonoBehaviour {
                     gc.timeImage.Configure(constraint.Value);
 
                     availableBonusTools.Add(BonusTool.BonusToolType.EXTRA_TIME);
-                    availableBonusType.Add(Level.Bonu.j.EXTRA_TIME);
+                    availableBonusType.Add(Level.Bonu.BonusKind.EXTRA_TIME);
                 }
-                if (constraint.ConstraintType == Level.Constraint.h.BAD_MOVE) {
+                if (constraint.ConstraintType == Level.Constraint.ConstraintKind.BAD_MOVE) {
                     gc.badMoves.Configure(constraint.Value);
                     gc.badMoves.AddListener(gc.OnBadMovesReached);
-                    availableBonusType.Add(Level.Bonu.j.EXTRA_COUNTER_BAD_MOVES);
+                    availableBonusType.Add(Level.Bonu.BonusKind.EXTRA_COUNTER_BAD_MOVES);
                 }
-                if (constraint.ConstraintType == Level.Constraint.h.ANTI_PARK) {
+                if (constraint.ConstraintType == Level.Constraint.ConstraintKind.ANTI_PARK) {
                     gc.queue.ConfigureMaxMiniCars(constraint.Value);
                     gc.queue.AddListenerMiniCarReachAntiParkArea(gc.OnMiniCarReachAntiParkArea);
-                    availableBonusType.Add(Level.Bonu.j.ANTI_PARK_DECREASE);
+                    availableBonusType.Add(Level.Bonu.BonusKind.ANTI_PARK_DECREASE);
                 }
-                if (constraint.ConstraintType == Level.Constraint.h.POINT_DECREASE_TIME) {
+                if (constraint.ConstraintType == Level.Constraint.ConstraintKind.POINT_DECREASE_TIME) {
                     gc.pointsSpot.ConfigurePointsDecrease(constraint.Value);
                     gc.pointsSpot.AddListenerOnPointsEqualZero(gc.OnPointsEqualZero);
                     gc.components.Add(gc.pointsSpot);
                 }
                 // Bomb cars need exactly three values: the counter limit, the bomb car probability
                 // and the bomb seconds. Any other count skips the constraint silently.
-                if (constraint.ConstraintType == Level.Constraint.h.BOMB_CAR && constraint.Values != null && constraint.Values.Length == 3) {
+                if (constraint.ConstraintType == Level.Constraint.ConstraintKind.BOMB_CAR && constraint.Values != null && constraint.Values.Length == 3) {
                     gc.bombCars.Configure(constraint.Values[0]);
                     gc.bombCars.AddListener(gc.OnBombCarsReached);
                     gc.garage.Configure((float)constraint.Values[1]);
                     gc.garage.ConfigureBombCarSeconds(constraint.Values[2]);
-                    availableBonusType.Add(Level.Bonu.j.EXTRA_COUNTER_CAR_BOMBS);
+                    availableBonusType.Add(Level.Bonu.BonusKind.EXTRA_COUNTER_CAR_BOMBS);
                 }
-                if (constraint.ConstraintType == Level.Constraint.h.DIFFICULTY) {
+                if (constraint.ConstraintType == Level.Constraint.ConstraintKind.DIFFICULTY) {
                     availableBonusTools.Add(BonusTool.BonusToolType.GARAGE_DIFFICULTY_DECREASE);
-                    availableBonusType.Add(Level.Bonu.j.GARAGE_DIFFICULTY_DECREASE);
+                    availableBonusType.Add(Level.Bonu.BonusKind.GARAGE_DIFFICULTY_DECREASE);
                     gc.garage.ConfigureCarsNumberAcelerate(constraint.Value);
                 }
             }
@@ -109,7 +109,7 @@ public class GameConfiguration : MonoBehaviour {
             gc.garage.Configure(level.ConstraintsDic.ContainsKey(105));
             gc.boxBonusTool.Configure(availableBonusTools);
 
-            IList<Level.Bonu.j> liberatedBonusEffects = new List<Level.Bonu.j>();
+            IList<Level.Bonu.BonusKind> liberatedBonusEffects = new List<Level.Bonu.BonusKind>();
             foreach (Level.Bonu bonus in level.Bonus) {
                 // An effect is enabled only if it is unlocked for this progress and also allowed
                 // by this level's constraints. For example, EXTRA_TIME needs a TIME constraint.

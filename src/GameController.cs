@@ -58,7 +58,7 @@ public class GameController : MonoBehaviour, InputController.InputHandler, GameS
 
     public int starsWinned = 0;
 
-    public Dictionary<Level.Bonu.j, BonusEffectHandler> bonusHandlers;
+    public Dictionary<Level.Bonu.BonusKind, BonusEffectHandler> bonusHandlers;
     private static GameController gameController;
 
     /// <summary>
@@ -291,7 +291,7 @@ public class GameController : MonoBehaviour, InputController.InputHandler, GameS
         }
     }
 
-    public BonusEffectHandler GetBonusHandlerByBonusEffectType(Level.Bonu.j bonuType) {
+    public BonusEffectHandler GetBonusHandlerByBonusEffectType(Level.Bonu.BonusKind bonuType) {
         if (bonusHandlers.ContainsKey(bonuType)) {
             return bonusHandlers[bonuType];
         }
@@ -389,7 +389,7 @@ public class GameController : MonoBehaviour, InputController.InputHandler, GameS
 			bool bonusRemoved = LUserLogic.RemoveBonusTool(105);
 			if (bonusRemoved) {
 				timeBoard.AddTime(30);
-				timeBoard.PerformBonus(Level.Bonu.j.EXTRA_TIME, null);
+				timeBoard.PerformBonus(Level.Bonu.BonusKind.EXTRA_TIME, null);
 			}
 		}
 

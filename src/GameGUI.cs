@@ -82,7 +82,7 @@ public class GameGUI : MonoBehaviour {
 
 			// Free mode leaves slot 0 empty because it has no next level. Adventure fills all four
 			// slots.
-			if(gameController.Level.GameMode == GameMode.SP_FREE){
+			if(gameController.Level.GameMode == GameMode.SP_CLASSIC){
 				OnGUIButton (1, restartIcon, guiStyleOrangeButton256, ()=>{ gameController.RestartGame(); });
 				OnGUIButton (2, menuIcon, guiStyleMenuButton, ()=>{ LoadMenu(); });
 				OnGUIButton (3, exitIcon, guiStyleRedButton256, ()=>{ Application.Quit(); });

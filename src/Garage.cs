@@ -25,7 +25,7 @@ public class Garage : MonoBehaviour, BonusEffectHandler, GameComponent {
 
     private bool creatingCars;
     private int carsCreated;
-    private IList<Level.Bonu.j> bonus;
+    private IList<Level.Bonu.BonusKind> bonus;
     private float bombCarProbrablity;
 
     private bool difficultyAtivited;
@@ -37,7 +37,7 @@ public class Garage : MonoBehaviour, BonusEffectHandler, GameComponent {
 
     public ListenersGroupsTrigger<ListenerType> OnStateChangeListeners;
     
-    public void Configure(IList<Level.Bonu.j> bonus) {
+    public void Configure(IList<Level.Bonu.BonusKind> bonus) {
         this.bonus = bonus;
     }
 
@@ -128,8 +128,8 @@ public class Garage : MonoBehaviour, BonusEffectHandler, GameComponent {
             return new CarInfo(GetRandomDirection(), bombCarSeconds, seconds, true);
         } 
         if (IsBonus()) {
-            Level.Bonu.j bonu = GetRandomBonusType(bonus);
-            if (bonu != Level.Bonu.j.NONE) {
+            Level.Bonu.BonusKind bonu = GetRandomBonusType(bonus);
+            if (bonu != Level.Bonu.BonusKind.NONE) {
                 bool bomb = Probablity.IsProbablity(BonuTypeInt.GetBonuTypeIntByBonuType(bonu, probablities).integer);
                 return new CarInfo(bonu, bomb, true);
             }
@@ -176,9 +176,9 @@ public class Garage : MonoBehaviour, BonusEffectHandler, GameComponent {
         difficultyBoard.ChangeDifficulty(-difference);
     }
 
-    Level.Bonu.j GetRandomBonusType(IList<Level.Bonu.j> bonus) {
+    Level.Bonu.BonusKind GetRandomBonusType(IList<Level.Bonu.BonusKind> bonus) {
         if (bonus == null || bonus.Count == 0) {
-            return Level.Bonu.j.NONE;
+            return Level.Bonu.BonusKind.NONE;
         }
         return bonus[UnityEngine.Random.Range(0, bonus.Count)];
     }
@@ -203,12 +203,12 @@ public class Garage : MonoBehaviour, BonusEffectHandler, GameComponent {
         }
     }
 
-    public virtual GameObject GetGameObjectJump(Level.Bonu.j bonusType, Road road) {
+    public virtual GameObject GetGameObjectJump(Level.Bonu.BonusKind bonusType, Road road) {
         return this.gameObject;
     }
 
-    public virtual void PerformBonus(Level.Bonu.j bonusType, Road road) {
-        if (bonusType == Level.Bonu.j.GARAGE_DIFFICULTY_DECREASE) {
+    public virtual void PerformBonus(Level.Bonu.BonusKind bonusType, Road road) {
+        if (bonusType == Level.Bonu.BonusKind.GARAGE_DIFFICULTY_DECREASE) {
             DecreaseDifficuluty(1);
         }
     }

@@ -1,9 +1,7 @@
 using UnityEngine;
-using Facebook.Unity;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using UnityEngine.UI;
-using GooglePlayGames.BasicApi.SavedGame;
 
 public class GoogleButton : MonoBehaviour {
 	

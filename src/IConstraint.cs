@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Fbscores.interfaces;
 
 public interface IConstraint : Interface
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Fbscores.interfaces;
 
 public interface IFade : Interface
 {

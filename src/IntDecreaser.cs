@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Level;
 
 /// <summary>
 /// A counter that counts down and never goes below zero; it reports changes and reaching zero to
@@ -86,7 +85,7 @@ public class IntDecreaser : MonoBehaviour, BonusEffectHandler {
 		}
 	}
 
-	public virtual void PerformBonus(Bonu.BonusType bonusType, Road road) {
+	public virtual void PerformBonus(Level.Bonu.BonusKind bonusType, Road road) {
 		// Any bonus type adds one; the bonus type is not checked here.
 		Add(1);
 		if(animatorImage) {
@@ -97,7 +96,7 @@ public class IntDecreaser : MonoBehaviour, BonusEffectHandler {
 		}
 	}
 
-	public virtual GameObject GetGameObjectJump(Bonu.BonusType bonusType, Road road) {
+	public virtual GameObject GetGameObjectJump(Level.Bonu.BonusKind bonusType, Road road) {
 		return gameObject;
 	}
 }

@@ -131,7 +131,7 @@ public class LUserLogic : MonoBehaviour
 	}
 	
 	public static IList<Level> GetLevelsPlayedOnAdventure(){
-		int levelReached = Instance().UserLogged.GetProgressOnMode((int)GameMode.ADVENTURE);
+		int levelReached = Instance().UserLogged.GetProgressOnMode((int)GameMode.SP_ADVENTURE);
 		Dictionary<string,LevelPlayedLUser> levelSPlayed = Instance().UserLogged.Levels;
 		IList<Level> levelList = LevelsDataAccess.GetSPAdventureLevelsList();
 		//tem que ter essa linha aqui, porque quando eu vou testar tenho que adicionar niveis no levelList para testar se consegue avancar
@@ -151,7 +151,7 @@ public class LUserLogic : MonoBehaviour
 		return levelList;
 	}
 	public static int GetProgressOnModeAdventure(){
-		int levelReached = Instance().UserLogged.GetProgressOnMode((int)GameMode.ADVENTURE);
+		int levelReached = Instance().UserLogged.GetProgressOnMode((int)GameMode.SP_ADVENTURE);
 		return levelReached;
 	}
 	public static Dictionary<int,BonusToolLUser> GetBonusTools(){

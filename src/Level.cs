@@ -113,7 +113,7 @@ public class Level
 			get{ return (BonusKind)type; }
 		}
 
-		public Bonu (int value, BonusKind type, bool tutorial) : base(value, (int)type, tutorial)
+		public Bonu (int value, BonusKind type, bool tutorial = false) : base(value, (int)type, tutorial)
 		{
 			
 		}

@@ -8,7 +8,7 @@ public class LoseReason : MonoBehaviour {
 
 	[System.Serializable]
 	public class ConstraintTypeWordKey{
-		public Level.Constraint.h constraintType;
+		public Level.Constraint.ConstraintKind constraintType;
 		public MultiLanguageSupport.WordKey wordKey;
 	}
 
@@ -26,7 +26,7 @@ public class LoseReason : MonoBehaviour {
 	/// Linear search where the first match wins, so list order settles duplicates. An unmapped type
 	/// falls back to WordKey.NONE.
 	/// </summary>
-	private MultiLanguageSupport.WordKey ConstraintTypeToWordKey(Level.Constraint.h constraintType){
+	private MultiLanguageSupport.WordKey ConstraintTypeToWordKey(Level.Constraint.ConstraintKind constraintType){
 		foreach (ConstraintTypeWordKey ctwk in constraintsTypeWordKeyMap) {
 			if (ctwk.constraintType == constraintType) {
 				return ctwk.wordKey;

@@ -8,19 +8,19 @@ public class MenuController : MonoBehaviour, IController {
 	public string controller;
 	private IController iController;
 
-	public Interface.ActionType OnShowMenu;
-	public Interface.ActionType OnShowOptions;
-	public Interface.ActionType OnShowLeaderboard;
-	public Interface.ActionType OnShowCredits;
-	public Interface.ActionType OnShowExitSure;
-	public Interface.ActionType OnBack;
+	public ActionType OnShowMenu;
+	public ActionType OnShowOptions;
+	public ActionType OnShowLeaderboard;
+	public ActionType OnShowCredits;
+	public ActionType OnShowExitSure;
+	public ActionType OnBack;
 
 	// Use this for initialization
 	void Start () {
 		iController = InterfaceGOHelper.FindController (controller);
 	}
 
-	public bool DoAction(Interface.ActionType action, object arg) {
+	public bool DoAction(ActionType action, object arg) {
 		// Until Start finds the controller, every action is reported unhandled.
 		if (iController == null) {
 			return false;
@@ -31,34 +31,34 @@ public class MenuController : MonoBehaviour, IController {
 			return true;
 		
 		switch (action) {
-		case Interface.ActionType.MAIN_SCENE_SHOW_MAIN_MENU:
+		case ActionType.MAIN_SCENE_SHOW_MAIN_MENU:
 			// The mapped action's own result is ignored; the original action always counts as
 			// handled.
 			iController.DoAction(OnShowMenu, arg);
 			actionProcessed = true;
 			break;
 
-		case Interface.ActionType.MAIN_SCENE_SHOW_OPTIONS:
+		case ActionType.MAIN_SCENE_SHOW_OPTIONS:
 			iController.DoAction(OnShowOptions, arg);
 			actionProcessed = true;
 			break;
 
-		case Interface.ActionType.MAIN_SCENE_SHOW_LEADERBOARD:
+		case ActionType.MAIN_SCENE_SHOW_LEADERBOARD:
 			iController.DoAction(OnShowLeaderboard, arg);
 			actionProcessed = true;
 			break;
 			
-		case Interface.ActionType.MAIN_SCENE_SHOW_CREDITS:
+		case ActionType.MAIN_SCENE_SHOW_CREDITS:
 			iController.DoAction(OnShowCredits, arg);
 			actionProcessed = true;
 			break;
 
-		case Interface.ActionType.MAIN_SCENE_SHOW_EXIT_SURE:
+		case ActionType.MAIN_SCENE_SHOW_EXIT_SURE:
 			iController.DoAction(OnShowExitSure, arg);
 			actionProcessed = true;
 			break;
 
-		case Interface.ActionType.MAIN_SCENE_BACK:
+		case ActionType.MAIN_SCENE_BACK:
 			iController.DoAction(OnBack, arg);
 			actionProcessed = true;
 			break;

@@ -55,7 +55,7 @@ public class MiniCar : MonoBehaviour {
 		}
 	}
 
-	public Level.Bonu.TYPE BonusType {
+	public Level.Bonu.BonusKind BonusType {
 		get { return bonusCar.BonusEffect.BonusType;}
 	}
 
@@ -92,7 +92,7 @@ public class MiniCar : MonoBehaviour {
 		carNormal.Configure(ValidDirection, spriteIndex);
 	}
 
-	private void InitCarBonus(QueueRoad road, LineRotation line, Car.Type carType, int atualPos, Level.Bonu.TYPE bonuType, bool boxOpened) {
+	private void InitCarBonus(QueueRoad road, LineRotation line, Car.Type carType, int atualPos, Level.Bonu.BonusKind bonuType, bool boxOpened) {
 		InitCar(road, line, carType, atualPos);
 		this.ValidDirection = Direction.ANY;
 		bonusCar.Configure(bonuType, boxOpened, false);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Level;
 
 public class PointsSpot : MonoBehaviour, BonusEffectHandler, GameComponent, IConstraint, Interface {
 	
@@ -116,8 +115,8 @@ public class PointsSpot : MonoBehaviour, BonusEffectHandler, GameComponent, ICon
         }
     }
 
-	public virtual void PerformBonus(Bonu.BonusType bonusType, Road road) {
-		if(bonusType == Bonu.BonusType.EXTRA_POINTS) {
+	public virtual void PerformBonus(Level.Bonu.BonusKind bonusType, Road road) {
+		if(bonusType == Level.Bonu.BonusKind.EXTRA_POINTS) {
 			OnNewPoints(500);
 			if(animator) {
 				animator.SetTrigger("show");
@@ -128,7 +127,7 @@ public class PointsSpot : MonoBehaviour, BonusEffectHandler, GameComponent, ICon
 		}
 	}
 
-	public virtual GameObject GetGameObjectJump(Bonu.BonusType bonusType, Road road) {
+	public virtual GameObject GetGameObjectJump(Level.Bonu.BonusKind bonusType, Road road) {
 		return gameObject;
 	}
 	

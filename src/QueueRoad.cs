@@ -113,30 +113,30 @@ public class QueueRoad : MonoBehaviour, BonusEffectHandler, GameComponent {
 	}
 	
 	//Métodos de BonusEffectHandler
-	public virtual void PerformBonus(Level.Bonu.j bonusType, Road road) {
+	public virtual void PerformBonus(Level.Bonu.BonusKind bonusType, Road road) {
 
 		//Incrementa o anti-parque
-		if (bonusType == Level.Bonu.j.ANTI_PARK_DECREASE) {
+		if (bonusType == Level.Bonu.BonusKind.ANTI_PARK_DECREASE) {
 			DecreseAntiPark();
 		}
 		
 		//Pinta os mini-carros
-		else if (bonusType == Level.Bonu.j.PAINT_CAR) {
+		else if (bonusType == Level.Bonu.BonusKind.PAINT_CAR) {
 			PaintMiniCars(road.direction);
 		}
 		
 	}
 
-	public virtual GameObject GetGameObjectJump(Level.Bonu.j bonusType, Road road) {
+	public virtual GameObject GetGameObjectJump(Level.Bonu.BonusKind bonusType, Road road) {
 		
-		if (bonusType == Level.Bonu.j.ANTI_PARK_DECREASE) {
+		if (bonusType == Level.Bonu.BonusKind.ANTI_PARK_DECREASE) {
 			Debug.Log("Max mini cars:" + maxMiniCars);
 			// Returns null once the no-parking zone is down to the last part, so the bonus has
 			// nothing to jump to.
 			return maxMiniCars < (roadParts.Length -1) ? roadParts[maxMiniCars].gameObject : null;
 		}
 
-		if (bonusType == Level.Bonu.j.PAINT_CAR) {
+		if (bonusType == Level.Bonu.BonusKind.PAINT_CAR) {
 			// Picks a car near the middle of the queue; with 7 cars, 7 / 2 is 3, minus one gives
 			// index 2.
 			int pos = (miniCars.Count / 2) ;

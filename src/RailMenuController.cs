@@ -103,7 +103,7 @@ public class RailMenuController : MonoBehaviour, IController {
 		} 
 	}	
 
-	public bool DoAction(Interface.ActionType action, object arg) {
+	public bool DoAction(ActionType action, object arg) {
 		if (iController == null) {
 			return false;
 		}
@@ -113,7 +113,7 @@ public class RailMenuController : MonoBehaviour, IController {
 		// away afterwards.
 		if (actionProcessed) {
 			switch (action) {
-			case Interface.ActionType.APP_START_GAME:
+			case ActionType.APP_START_GAME:
 				HideMainMenu ();
 				break;
 
@@ -124,32 +124,32 @@ public class RailMenuController : MonoBehaviour, IController {
 			// Navigation actions are used only when the delegate did not handle them, and count as
 			// handled even if the state check blocked the move.
 			switch (action) {
-			case Interface.ActionType.MAIN_SCENE_HIDE_MENU_AND_SHOW_OPTIONS:
+			case ActionType.MAIN_SCENE_HIDE_MENU_AND_SHOW_OPTIONS:
 				HideMenuAndShowOptionsMenu ();
 				actionProcessed = true;
 				break;
 				
-			case Interface.ActionType.MAIN_SCENE_HIDE_OPTIONS_AND_SHOW_MENU:
+			case ActionType.MAIN_SCENE_HIDE_OPTIONS_AND_SHOW_MENU:
 				HideOptionsAndShowMainMenu ();
 				actionProcessed = true;
 				break;
 			
-			case Interface.ActionType.MAIN_SCENE_HIDE_OPTIONS_AND_SHOW_CREDITS:
+			case ActionType.MAIN_SCENE_HIDE_OPTIONS_AND_SHOW_CREDITS:
 				HideOptionsAndShowCreditsMenu ();
 				actionProcessed = true;
 				break;
 
-			case Interface.ActionType.MAIN_SCENE_HIDE_CREDITS_AND_SHOW_OPTIONS:
+			case ActionType.MAIN_SCENE_HIDE_CREDITS_AND_SHOW_OPTIONS:
 				HideCreditsAndShowOptions ();
 				actionProcessed = true;
 				break;
 
-			case Interface.ActionType.MAIN_SCENE_HIDE_MENU_AND_SHOW_EXIT_SURE:
+			case ActionType.MAIN_SCENE_HIDE_MENU_AND_SHOW_EXIT_SURE:
 				HideMenuAndShowExitSureMenu();
 				actionProcessed = true;
 				break;
 
-			case Interface.ActionType.MAIN_SCENE_HIDE_EXIT_SURE_AND_SHOW_MENU:
+			case ActionType.MAIN_SCENE_HIDE_EXIT_SURE_AND_SHOW_MENU:
 				HideExitSureAndShowMainMenu();
 				actionProcessed = true;
 				break;

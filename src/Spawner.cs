@@ -284,17 +284,17 @@ public class Spawner : MonoBehaviour, BonusEffectHandler {
 	}
 
 	//ROAD BONUS
-	public virtual void PerformBonus(Level.Bonu.j bonusType, Road road) {
+	public virtual void PerformBonus(Level.Bonu.BonusKind bonusType, Road road) {
 		
 		//Ativa as estradas
-		if (bonusType == Level.Bonu.j.ATIVE_ROAD) {
+		if (bonusType == Level.Bonu.BonusKind.ATIVE_ROAD) {
 			road.Activate(4);
 		}
 	}
 
-	public virtual GameObject GetGameObjectJump(Level.Bonu.j bonusType, Road road) {
+	public virtual GameObject GetGameObjectJump(Level.Bonu.BonusKind bonusType, Road road) {
 		
-		if (bonusType == Level.Bonu.j.ATIVE_ROAD) {
+		if (bonusType == Level.Bonu.BonusKind.ATIVE_ROAD) {
 			return Road.GetRoadByDirection(road.direction, roads).gameObject;
 		}
 		

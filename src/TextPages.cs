@@ -52,13 +52,13 @@ public class TextPages : MonoBehaviour, IController{
 		texts.Text = message.TrimEnd();
     }
 
-    public bool DoAction(Interface.ActionType action, object arg) {
+    public bool DoAction(ActionType action, object arg) {
 		bool actionProcessed = false;
 		
 		Debug.Log ("Text Pages action:"+ action.ToString ());
 		
 		switch (action) {
-		case Interface.ActionType.MAIN_SCENE_NEXT_PAGE_CREDITS:
+		case ActionType.MAIN_SCENE_NEXT_PAGE_CREDITS:
 			NextPage();
 			actionProcessed = true;
 			break;

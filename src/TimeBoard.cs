@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Level;
 
 public class TimeBoard : MonoBehaviour, BonusEffectHandler, GameComponent, IConstraint, Interface {
     private float time;
@@ -109,8 +108,8 @@ public class TimeBoard : MonoBehaviour, BonusEffectHandler, GameComponent, ICons
 		onTimeAdded(dt); 
 	}
 
-	public virtual void PerformBonus(Bonu.BonusType bonusType, Road road) {
-		if(bonusType == Bonu.BonusType.EXTRA_TIME) {
+	public virtual void PerformBonus(Level.Bonu.BonusKind bonusType, Road road) {
+		if(bonusType == Level.Bonu.BonusKind.EXTRA_TIME) {
 			PerformBonus();
 		}
 	}
@@ -133,7 +132,7 @@ public class TimeBoard : MonoBehaviour, BonusEffectHandler, GameComponent, ICons
 		}
 	}
 
-	public virtual GameObject GetGameObjectJump(Bonu.BonusType bonusType, Road road) {
+	public virtual GameObject GetGameObjectJump(Level.Bonu.BonusKind bonusType, Road road) {
 		return gameObject;
 	}
 	

@@ -172,7 +172,7 @@ public class UserAccount : MonoBehaviour, IController {
 		return actionProcessed;
     }
 
-    public bool DoAction(Interface.ActionType action) {
+    public bool DoAction(ActionType action) {
         return DoAction(action, null);
     }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Level;
 
 public class WindowsTutorial : MonoBehaviour {
 
@@ -23,7 +22,7 @@ public class WindowsTutorial : MonoBehaviour {
     /// Finds the entry for this constraint type, attaches the window to the tagged object and sets
     /// its text and offset.
     /// </summary>
-    public void Configure(Constraint constraint) {
+    public void Configure(Level.Constraint constraint) {
 		WindowsTutorialInfo windowTutorialInfo = GetWordKeyByConstraintType(constraint.ConstraintType);
 		if(windowTutorialInfo != null) {
 			GameObject parent = GameObject.FindWithTag(windowTutorialInfo.parentTag.ToString());
@@ -51,7 +50,7 @@ public class WindowsTutorial : MonoBehaviour {
 	/// <summary>
 	/// Returns the first matching entry, or null if none matches.
 	/// </summary>
-	private WindowsTutorialInfo GetWordKeyByConstraintType(Constraint.ConstraintKind type) {
+	private WindowsTutorialInfo GetWordKeyByConstraintType(Level.Constraint.ConstraintKind type) {
 		foreach(WindowsTutorialInfo tutorialInfo in tutorialsInfo) {
 			if(tutorialInfo.type.Equals(type)){
 				return tutorialInfo;

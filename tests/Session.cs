@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Example;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>
+	/// A fresh run of the program for each test: its own data folder, a fixed seed, and the game's
+	/// static state as a new process has it.
+	/// </summary>
+	public abstract class Session : IDisposable
+	{
+		protected readonly string folder = Path.Combine(Path.GetTempPath(), "carswipe-tests-" + Guid.NewGuid().ToString("N"));
+
+		protected static void ResetStatic(Type type, string field, object value = null)
+		{
+			type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
+		}
+
+		/// <summary>What a new process starts with: no cached users, levels or sign-in.</summary>
+		protected static void NewProcess()
+		{
+			ResetStatic(typeof(LUserDataAccess), "userData");
+			ResetStatic(typeof(LevelsDataAccess), "spAdventureLevelsDic");
+			ResetStatic(typeof(UserAccount), "loggedOneTime", false);
+			ResetStatic(typeof(AdsAfterGame), "timeLastAd", 0f);
+			ResetStatic(typeof(BonusToolAdsButton), "timeLastShow", 0f);
+		}
+
+		protected void Start(string scene, int seed = 1, string account = null)
+		{
+			NewProcess();
+			Host.Start(new Options { DataFolder = folder, Seed = seed, Scene = scene, AccountName = account, AccountId = account == null ? null : account + "-id" });
+		}
+
+		/// <summary>The same data folder, as a second run of the program.</summary>
+		protected void Restart(string scene, int seed = 1, string account = null)
+		{
+			Start(scene, seed, account);
+		}
+
+		protected static T Find<T>(string name) where T : Component
+		{
+			return Host.Find(name).GetComponent<T>();
+		}
+
+		protected static T One<T>() where T : Component
+		{
+			return Player.Objects.Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
+		}
+
+		protected static string Screen() { return Host.Show(); }
+
+		public void Dispose()
+		{
+			Assert.Empty(Player.Errors.Select(e => e.ToString()));
+			Player.Reset();
+			if (Directory.Exists(folder)) Directory.Delete(folder, true);
+		}
+	}
+}
