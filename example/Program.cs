@@ -38,8 +38,9 @@ namespace Example
 			Player.OnError = error => Console.Error.WriteLine("Exception: " + error);
 			Host.Start(options);
 			TextReader input = script != null ? new StreamReader(script) : Console.In;
+			bool prompt = script == null && !Console.IsInputRedirected;
 			string line;
-			while (!Player.QuitRequested && (line = input.ReadLine()) != null)
+			while (!Player.QuitRequested && (!prompt || Prompt()) && (line = input.ReadLine()) != null)
 			{
 				try
 				{
@@ -51,6 +52,12 @@ namespace Example
 				}
 			}
 			return 0;
+		}
+
+		static bool Prompt()
+		{
+			Console.Write("> ");
+			return true;
 		}
 	}
 }

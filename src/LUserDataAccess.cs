@@ -5,7 +5,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
 public class LUserDataAccess {
-	private string FILENAME = "playersInfo.dat";
+	private string FILENAME = "/playersInfo.dat";
 	private Dictionary<int, LUserSerializable> usersDictionary;
 	private int idAutoIncrement;
 	private int SERIALIZE_VERSION;
