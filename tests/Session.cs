@@ -39,6 +39,20 @@ namespace Tests
 			Host.Start(new Options { DataFolder = folder, Seed = seed, Scene = scene, AccountName = account, AccountId = account == null ? null : account + "-id" });
 		}
 
+		/// <summary>Only the services every scene holds (users, settings, words, rewards, unlocks).</summary>
+		protected Example.Scenes.Services StartServices(SystemLanguage language = SystemLanguage.English)
+		{
+			NewProcess();
+			Player.Reset();
+			Player.DataPath = folder;
+			Player.Language = language;
+			UnityEngine.Random.InitState(1);
+			Example.Scenes.Services services = null;
+			Player.RegisterScene(99, "Services", () => services = Example.Scenes.Services.Create("Music"));
+			Player.Load("Services");
+			return services;
+		}
+
 		/// <summary>The same data folder, as a second run of the program.</summary>
 		protected void Restart(string scene, int seed = 1, string account = null)
 		{
@@ -59,9 +73,10 @@ namespace Tests
 
 		public void Dispose()
 		{
-			Assert.Empty(Player.Errors.Select(e => e.ToString()));
+			string errors = string.Join("\n", Player.Errors);
 			Player.Reset();
 			if (Directory.Exists(folder)) Directory.Delete(folder, true);
+			Assert.True(errors.Length == 0, errors);
 		}
 	}
 }

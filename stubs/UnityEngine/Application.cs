@@ -28,7 +28,15 @@ namespace UnityEngine
 		/// <summary>A desktop platform, so the scripts take their keyboard and mouse paths.</summary>
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 
-		public static string persistentDataPath { get { return Player.DataPath; } }
+		/// <summary>The host's data folder; like Unity's, it always exists.</summary>
+		public static string persistentDataPath
+		{
+			get
+			{
+				Directory.CreateDirectory(Player.DataPath);
+				return Player.DataPath;
+			}
+		}
 
 		public static SystemLanguage systemLanguage { get { return Player.Language; } }
 
