@@ -120,6 +120,15 @@ public class MultiLanguageSupport : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// This object outlives its scene, while each scene holds its own GlobalConfiguration, so the
+    /// language listener is added again to the new one.
+    /// </summary>
+    void OnLevelWasLoaded(int level)
+    {
+        Start();
+    }
+
     public void LoadAndApplyConfiguration()
     {
         LoadConfiguration();

@@ -182,7 +182,7 @@ namespace Example.Scenes
 			Add<TextPages>(Obj("TextPages", c0), t =>
 			{
 				t.texts = creditsText;
-				t.linesPerPage = 4;
+				t.linesPerPage = 6;
 				t.textAsset = Data("Credits.txt");
 				t.audioSource = page;
 			});

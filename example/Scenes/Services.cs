@@ -50,7 +50,7 @@ namespace Example.Scenes
 				g.showed = Vector3.zero;
 				g.hided = new Vector3(0f, 12f, 0f);
 			});
-			GameObject musicObject = Obj("Music", master.transform);
+			GameObject musicObject = Obj("FadeSound", master.transform);
 			AudioSource musicSource = Sound(musicObject, musicClip);
 			s.music = Add<FadeSound>(musicObject, f =>
 			{
