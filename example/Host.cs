@@ -139,7 +139,7 @@ namespace Example
 			return OnScreen(go);
 		}
 
-		static string Marker(LevelWorld level)
+		public static string Marker(LevelWorld level)
 		{
 			string number = level.texts.textsMeshes[0].text;
 			if (!level.stars[0].spriteRenderer.enabled) return "level " + number + ": locked";
@@ -196,6 +196,10 @@ namespace Example
 				.Select(m => Look(m.carNormal, m.bonusCar, m.carBomb)).ToList();
 			if (queue.Count > 0)
 				s.AppendLine("queue: " + string.Join(", ", queue));
+			List<string> turning = Player.Objects.Where(o => o.activeInHierarchy && Visible(o)).Select(o => o.GetComponent<RotateInfinite>())
+				.Where(r => r != null && r.enable && r.turnSpeed != 0f).Select(r => r.name).ToList();
+			if (turning.Count > 0)
+				s.AppendLine("turning: " + string.Join(", ", turning));
 			foreach (string item in GUI.Shown)
 				s.AppendLine("gui: " + OneLine(item));
 			foreach (Animator panel in Menu.Panels.Where(p => p && p.State == "Center"))

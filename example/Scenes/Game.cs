@@ -297,12 +297,6 @@ namespace Example.Scenes
 				Tool0("ToolExtraTime", go.transform, Tool.EXTRA_TIME, ActionType.GAME_SCENE_USE_BT_EXTRA_TIME, 4f, controller, controller != null)
 			};
 			Texts none = Menu.Title("NoTools", go.transform, MultiLanguageSupport.WordKey.NO_BONUS_TOOLS, 2f, 0f);
-			BoxBonusTool box = Add<BoxBonusTool>(go, b =>
-			{
-				b.bonusToolsOnBox = tools;
-				b.noBonusToolGO = none.gameObject;
-				b.UseUserBonusTools = useUserTools;
-			});
 			List<BonusToolsBoxDistribuition.QuantityPositions> positions = new List<BonusToolsBoxDistribuition.QuantityPositions>();
 			for (int n = 0; n <= 5; n++)
 			{
@@ -310,13 +304,20 @@ namespace Example.Scenes
 				for (int i = 0; i < n; i++) row.Add(new Vector3(i - (n - 1) / 2f, 0f, 0f));
 				positions.Add(new BonusToolsBoxDistribuition.QuantityPositions { quantity = n, positions = row });
 			}
+			// The layout listens from its Start, which comes before the box's first update.
 			layout = Add<BonusToolsBoxDistribuition>(go, d =>
 			{
-				d.boxBonusTool = box;
 				d.qtPositions = positions;
 				d.animations = true;
 				d.speedAnimations = 5f;
 			});
+			BoxBonusTool box = Add<BoxBonusTool>(go, b =>
+			{
+				b.bonusToolsOnBox = tools;
+				b.noBonusToolGO = none.gameObject;
+				b.UseUserBonusTools = useUserTools;
+			});
+			layout.boxBonusTool = box;
 			return box;
 		}
 

@@ -29,7 +29,7 @@ namespace Example.Scenes
 					l.AHover = 0.7f;
 					l.enabledLNColor = Color.white;
 					l.disabledLNColor = new Color(0.5f, 0.5f, 0.5f);
-					l.translationSpeed = 40f;
+					l.translationSpeed = 8f;
 				});
 			});
 		}
