@@ -182,6 +182,12 @@ namespace Example
 				LevelWorldStar star = go.GetComponent<LevelWorldStar>();
 				if (star != null && (star.spriteRenderer.sprite == star.winnedStarSprite || star.animator.State == "Won"))
 					s.AppendLine(go.name + ": won");
+				Star gameStar = go.GetComponent<Star>();
+				if (gameStar != null && gameStar.Winned)
+					s.AppendLine(go.name + ": won");
+				BossStars bossStars = go.GetComponent<BossStars>();
+				if (bossStars != null && bossStars.Winned)
+					s.AppendLine(go.name + ": won");
 				BonusTool tool = go.GetComponent<BonusTool>();
 				if (tool != null && tool.spriteRenderer.enabled)
 					s.AppendLine("tool " + tool.spriteRenderer.sprite.name.Replace("Tool", "") + (tool.locker != null && tool.locker.spriteRenderer.enabled ? " (new)" : ""));

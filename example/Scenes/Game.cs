@@ -559,7 +559,8 @@ namespace Example.Scenes
 			Button("Pause", null, ActionType.GAME_SCENE_PAUSE, "GameController", null, "", 8f, -4.3f);
 
 			GameObject banner = Obj("PreEndGameWindows");
-			Animator bannerAnimator = Animator(banner, Controller().On("green", "Green").On("red", "Red").On("show", "Show").State("Show", 1.5f, "OnAnimationComplete"));
+			Animator bannerAnimator = Animator(banner, Controller().On("green", "Green").On("red", "Red").On("show", "GreenBanner", "Green").On("show", "RedBanner", "Red")
+				.State("GreenBanner", 1.5f, "OnAnimationComplete").State("RedBanner", 1.5f, "OnAnimationComplete"));
 			PreEndGameWindows preEnd = Add<PreEndGameWindows>(banner, p => { p.animator = bannerAnimator; p.audioSource = Sound(banner, "Banner"); });
 			GameObject notice = Obj("Notification", null, 0f, 1.5f);
 			Add<MeshRenderer>(notice);

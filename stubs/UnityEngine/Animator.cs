@@ -20,10 +20,10 @@ namespace UnityEngine
 			return this;
 		}
 
-		/// <summary>A trigger, or a bool set to true ("!name" for false), leads to that state.</summary>
-		public RuntimeAnimatorController On(string parameter, string state)
+		/// <summary>A trigger, or a bool set to true ("!name" for false), leads to that state (from any state, or only from one).</summary>
+		public RuntimeAnimatorController On(string parameter, string state, string from = null)
 		{
-			transitions[parameter] = state;
+			transitions[from == null ? parameter : from + "|" + parameter] = state;
 			return this;
 		}
 
@@ -73,7 +73,8 @@ namespace UnityEngine
 		void Go(string parameter)
 		{
 			string next;
-			if (runtimeAnimatorController != null && runtimeAnimatorController.transitions.TryGetValue(parameter, out next))
+			if (runtimeAnimatorController == null) return;
+			if (runtimeAnimatorController.transitions.TryGetValue(State + "|" + parameter, out next) || runtimeAnimatorController.transitions.TryGetValue(parameter, out next))
 				Enter(next);
 		}
 
