@@ -30,10 +30,11 @@ namespace Tests
 		protected static Level.Constraint C(Kind kind, int value, bool tutorial = false) { return new Level.Constraint(value, kind, tutorial); }
 
 		/// <summary>Plays a level made once the services are up (the campaign needs them).</summary>
-		protected void Play(System.Func<Level> level, int progress = 0, int seed = 1)
+		protected void Play(System.Func<Level> level, int progress = 0, int seed = 1, System.Action setUp = null)
 		{
 			Start("Menu", seed);
 			Pass(progress);
+			if (setUp != null) setUp();
 			GameScene.level = level();
 			Player.Load("Game");
 			Host.Wait(0.3f);

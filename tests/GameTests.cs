@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Example;
 using UnityEngine;
@@ -109,6 +110,88 @@ namespace Tests
 			Assert.True(Game.PointsSpot.Points >= 1000);
 			Assert.True(Game.isWinnedGameState());
 			Assert.Equal(3, Game.PointsSpot.WinnedStars);
+		}
+	
+		[Fact]
+		public void PauseFreezesTimeAndItsWindowResumesRestartsOrGoesBack()
+		{
+			Play(() => LevelsDataAccess.GetSPAdventureLevel(3));
+			StartGame();
+			Host.Key("Escape");
+			Assert.True(Game.isPauseGameState());
+			Assert.Equal(0f, Time.timeScale);
+			Assert.Equal("Creation", Find<Animator>("PauseWindow").State);
+			Assert.Contains("LevelNumberText: Level 3", Screen());
+			string clock = Find<TextMesh>("TimeBoard").text;
+			Host.Wait(2);
+			Assert.Equal(clock, Find<TextMesh>("TimeBoard").text);
+			Host.Click("Resume");
+			Assert.True(Game.isGameState());
+			Assert.Equal(1f, Time.timeScale);
+
+			Host.Click("Pause");
+			Host.Click("Restart");
+			Host.Wait(1);
+			Assert.True(Game.isTutorialGameState());
+			Assert.Equal(3, Game.Level.LevelNumber);
+
+			Host.Key("Escape");
+			Host.Click("Levels");
+			Host.Wait(1);
+			Assert.Equal("Levels", Application.loadedLevelName);
+		}
+
+		[Fact]
+		public void TheBannerShowsAndTheEndGameSceneLoadsWithTheResult()
+		{
+			Play(() => Normal(50, 100000, 200000, C(Kind.TIME, 3)));
+			StartGame();
+			Host.Wait(3);
+			Assert.Equal("GreenBanner", Find<Animator>("PreEndGameWindows").State);
+			int points = Game.PointsSpot.Points;
+			Host.Wait(2.5f);
+			Assert.Equal("EndGame", Application.loadedLevelName);
+			Assert.True(EndGameScene.gamePlayed.passed);
+			Assert.Equal(points, EndGameScene.gamePlayed.points);
+			Assert.Equal(1, EndGameScene.gamePlayed.starsWinned);
+
+			Play(() => Normal(100000, 200000, 300000, C(Kind.TIME, 2)));
+			StartGame();
+			Host.Wait(2);
+			Assert.Equal("RedBanner", Find<Animator>("PreEndGameWindows").State);
+			Host.Wait(2.5f);
+			Assert.False(EndGameScene.gamePlayed.passed);
+			Assert.Equal(Kind.TIME, EndGameScene.gamePlayed.loseReason.ConstraintType);
+		}
+
+		[Fact]
+		public void TheGuiEndPanelShowsTheScoresAndLoadsTheMenuOrTheNextLevel()
+		{
+			Play(() => Normal(50, 100000, 200000, C(Kind.TIME, 100)), 0, 1, () =>
+			{
+				Dictionary<int, BonusToolLUser> tools;
+				LUserLogic.Instance().ReportLevelPlayed(new LevelPlayed(Normal(50, 100000, 200000), 5000, 1), out tools);
+			});
+			StartGame();
+			Assert.DoesNotContain("gui: [NextLevel]", Screen());
+			Game.OnTimeOver();
+			Host.Wait(0.1f);
+			string screen = Screen();
+			Assert.Contains("gui: Level complete", screen);
+			Assert.Contains("gui: 5000", screen);
+			Assert.Contains("gui: " + Game.PointsSpot.Points, screen);
+			Host.Gui("NextLevel");
+			Host.Wait(1);
+			Assert.Equal(61, Game.Level.LevelNumber);
+
+			StartGame();
+			Game.OnTimeOver();
+			Host.Wait(0.1f);
+			Assert.Contains("gui: Game over", Screen());
+			Assert.Contains("gui: " + Game.PointsSpot.Points, Screen());
+			Host.Gui("Menu");
+			Host.Wait(1);
+			Assert.Equal("Menu", Application.loadedLevelName);
 		}
 	}
 }
