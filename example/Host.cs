@@ -202,6 +202,10 @@ namespace Example
 				.Select(m => Look(m.carNormal, m.bonusCar, m.carBomb)).ToList();
 			if (queue.Count > 0)
 				s.AppendLine("queue: " + string.Join(", ", queue));
+			List<string> buttons = Player.Objects.Where(o => o.activeInHierarchy && Visible(o) && (o.GetComponent<Button>() != null || o.GetComponent<Scenes.Click>() != null || o.GetComponent<Worker>() != null))
+				.Select(o => o.name).ToList();
+			if (buttons.Count > 0)
+				s.AppendLine("buttons: " + string.Join(", ", buttons));
 			List<string> turning = Player.Objects.Where(o => o.activeInHierarchy && Visible(o)).Select(o => o.GetComponent<RotateInfinite>())
 				.Where(r => r != null && r.enable && r.turnSpeed != 0f).Select(r => r.name).ToList();
 			if (turning.Count > 0)
