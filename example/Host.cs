@@ -202,7 +202,7 @@ namespace Example
 				.Select(m => Look(m.carNormal, m.bonusCar, m.carBomb)).ToList();
 			if (queue.Count > 0)
 				s.AppendLine("queue: " + string.Join(", ", queue));
-			List<string> buttons = Player.Objects.Where(o => o.activeInHierarchy && Visible(o) && (o.GetComponent<Button>() != null || o.GetComponent<Scenes.Click>() != null || o.GetComponent<Worker>() != null))
+			List<string> buttons = Player.Objects.Where(o => o.activeInHierarchy && Visible(o) && (o.GetComponent<Button>() != null || o.GetComponent<Scenes.Click>() != null || o.GetComponent<Worker>() != null || o.GetComponent<ButtonCollider>() != null))
 				.Select(o => o.name).ToList();
 			if (buttons.Count > 0)
 				s.AppendLine("buttons: " + string.Join(", ", buttons));

@@ -19,6 +19,7 @@ namespace Example.Scenes
 			Services services = Services.Create("EndGameMusic");
 			GameObject panel = Obj("EndGameWindows");
 			SpriteRenderer panelSprite = Sprite(panel, "ResultPanel");
+			Add<SortingLayerChilds>(panel, l => l.sortingLayerName = LayerString.Windows);
 			Texts number = Texts("EndLevel", panel.transform, 0f, 3.5f);
 			Texts title = Texts("EndTitle", panel.transform, 0f, 2.8f);
 

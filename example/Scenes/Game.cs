@@ -244,6 +244,7 @@ namespace Example.Scenes
 		{
 			GameObject go = Obj(name, null, x, y);
 			Sprite(go, name);
+			Add<SortingLayer>(go, l => l.sortingLayerName = LayerString.Bottom);
 			SpriteRenderer glow = Sprite(Obj(name + "Glow", go.transform), "RoadGlow");
 			Animator animator = Animator(go, Controller().On("ative", "Active").On("desative", "Normal"));
 			return Add<Road>(go, r => { r.direction = direction; r.spriteRendererAtive = glow; r.animator = animator; });
@@ -346,6 +347,7 @@ namespace Example.Scenes
 		public static SelectGameWindows LevelWindow(string name, string controller, GameObject background)
 		{
 			GameObject go = Obj(name, null, 0f, 0f);
+			Add<SortingLayerChilds>(go, l => l.sortingLayerName = LayerString.Windows);
 			Animator animator = Animator(go, WindowController());
 			WindowsController window = Add<WindowsController>(go, w =>
 			{
@@ -559,6 +561,8 @@ namespace Example.Scenes
 			Button("Pause", null, ActionType.GAME_SCENE_PAUSE, "GameController", null, "", 8f, -4.3f);
 
 			GameObject banner = Obj("PreEndGameWindows");
+			Sprite(banner, "Banner");
+			Add<SortingLayer>(banner, l => l.sortingLayerName = LayerString.PreWindows);
 			Animator bannerAnimator = Animator(banner, Controller().On("green", "Green").On("red", "Red").On("show", "GreenBanner", "Green").On("show", "RedBanner", "Red")
 				.State("GreenBanner", 1.5f, "OnAnimationComplete").State("RedBanner", 1.5f, "OnAnimationComplete"));
 			PreEndGameWindows preEnd = Add<PreEndGameWindows>(banner, p => { p.animator = bannerAnimator; p.audioSource = Sound(banner, "Banner"); });

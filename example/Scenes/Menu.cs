@@ -20,6 +20,7 @@ namespace Example.Scenes
 		static Animator Panel(string name, bool centred)
 		{
 			Animator animator = Animator(Obj(name), PanelController(centred));
+			Add<SortingLayerChilds>(animator.gameObject, l => l.sortingLayerName = LayerString.Menus);
 			Panels.Add(animator);
 			return animator;
 		}
@@ -57,6 +58,68 @@ namespace Example.Scenes
 			});
 		}
 
+		/// <summary>The menu's moving scenery: clouds, cars on the road, the car the player drives.</summary>
+		static void Decor(Transform main, GameObject tips, Button play)
+		{
+			GameObject cloud = Player.Prefab("Cloud", go =>
+			{
+				Sprite(go, "Cloud");
+				Add<Move>(go, m => m.speed = 1f);
+			});
+			GameObject sky = Obj("Sky", null, 0f, 0f);
+			Add<GOSpawner>(Obj("Clouds"), g =>
+			{
+				g.goPrefab = cloud;
+				g.gos = new List<GOSpawner.SpawnInfo> { new GOSpawner.SpawnInfo { posY = 3.5f, size = 1f }, new GOSpawner.SpawnInfo { posY = 2.5f, size = 0.6f } };
+				g.goGroupCreationInterval = 8f;
+				g.goSpeed = 0.5f;
+				g.posXSpawn = -11f;
+				g.posXEnd = 11f;
+				g.preWarm = true;
+				g.preWarmPosX = 8f;
+				g.relativeSpawn = sky.transform;
+			});
+
+			GameObject road = Obj("RoadLine", null, 0f, -4.5f);
+			LineRenderer roadRenderer = Add<LineRenderer>(road);
+			Add<Line>(road, l =>
+			{
+				l.line = roadRenderer;
+				l.vertices = new[] { new Vector3(-11f, -4.5f, 0f), new Vector3(0f, -4.2f, 0f), new Vector3(11f, -4.5f, 0f) };
+				l.difference = new Vector3(22f, 0f, 0f);
+			});
+			GameObject roadCar = Player.Prefab("RoadCar", go =>
+			{
+				Sprite(go, "RoadCar");
+				Add<FollowLine>(go, f => { f.translationSpeed = 3f; f.rotateSpeed = 10f; });
+			});
+			Add<CarSpawner>(Obj("CarSpawner"), c => { c.carPrefab = roadCar; c.timeInterval = 6f; });
+
+			GameObject car = Obj("MenuCar", null, -3f, -3.8f);
+			Sprite(car, "MenuCar");
+			Add<Rigidbody2D>(car);
+			Add<WheelJoint2D>(car);
+			Add<WheelJoint2D>(car);
+			Add<CarMenu>(car, c =>
+			{
+				c.rWhell = Sprite(Obj("RearWheel", car.transform, -0.5f, -0.3f), "Wheel").gameObject;
+				c.fWhell = Sprite(Obj("FrontWheel", car.transform, 0.5f, -0.3f), "Wheel").gameObject;
+			});
+			Add<FollowObject>(Sprite(Obj("CarShadow", null, -3f, -4.2f), "Shadow").gameObject, f => { f.myPlay = car.transform; f.myPos = new Vector3(0f, -4.2f, 0f); });
+			Add<UpdatePosition>(Sprite(Obj("Billboard", null, 5f, -3f), "Billboard").gameObject, u => { u.atual = car.transform; u.initialX = -10f; u.sizeX = 10f; u.onPair = true; });
+
+			GameObject music = Obj("BackgroundMusic");
+			Sound(music, "Ambience");
+			Add<AudioConfigureMe>(music, a => a.type = Config.MUSIC);
+			Add<Singleton>(music);
+
+			Add<ReverseActive>(tips);
+			OnClick("TipsToggle", main, tips.GetComponent<ReverseActive>().ExchangeActive, 7.5f, -1f);
+			GameObject playArea = Obj("PlayArea", main, 0f, 1f);
+			Add<ButtonCollider>(playArea, b => b.button = play);
+			Add<Mouse>(Sprite(Obj("Logo", main, 0f, 3.5f), "Logo").gameObject);
+		}
+
 		public static void Build()
 		{
 			Panels.Clear();
@@ -88,7 +151,7 @@ namespace Example.Scenes
 
 			// Main panel.
 			Transform m0 = main.transform;
-			Button("Play", m0, ActionType.APP_START_GAME, "MenuController", null, "", 0f, 1f);
+			Button play = Button("Play", m0, ActionType.APP_START_GAME, "MenuController", null, "", 0f, 1f);
 			Button("Options", m0, ActionType.MAIN_SCENE_SHOW_OPTIONS, "MenuController", null, "", 0f, -0.5f);
 			Button("Exit", m0, ActionType.MAIN_SCENE_SHOW_EXIT_SURE, "MenuController", null, "", 0f, -2f);
 			Button("Leaderboard", m0, ActionType.GPGS_SHOW_LEADERBOARD, "UserAccount", null, "", -6f, -3.5f);
@@ -155,6 +218,8 @@ namespace Example.Scenes
 				g.needOfRestartAppToLogin = MultiLanguageSupport.WordKey.RESTART_APPLICATON_TO_LOGIN;
 			});
 			Button("CloseInfo", info.transform, ActionType.WINDOWS_CLOSE, "GoogleInfoWindow", "WindowsController", "", 2f, -1f);
+
+			Decor(main.transform, tips, play);
 
 			// Options panel.
 			Transform o = options.transform;

@@ -39,6 +39,8 @@ namespace Example.Scenes
 
 			GameObject master = Obj("MasterController");
 			GameObject gate = Obj("GateFadeScreen", master.transform);
+			Sprite(gate, "Gate");
+			Add<SortingLayer>(gate, l => l.sortingLayerName = LayerString.Top);
 			Animator gateAnimator = Animator(gate, Controller().Default("Show").On("show", "Show").On("hide", "Hide").State("Show", 0.6f).State("Hide", 0.6f));
 			AudioSource close = SoundObj("CloseGate", gate.transform);
 			AudioSource open = SoundObj("OpenGate", gate.transform);

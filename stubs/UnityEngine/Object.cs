@@ -47,11 +47,12 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Player.Destroy(obj, 0f); }
 
+		/// <summary>Root objects only, as in Unity (a child is left to its scene).</summary>
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-			if (go != null)
-				go.transform.root.gameObject.keptOnLoad = true;
+			if (go != null && go.transform.parent == null)
+				go.keptOnLoad = true;
 		}
 
 		public static T Instantiate<T>(T original) where T : Object
@@ -221,8 +222,6 @@ namespace UnityEngine
 		public Vector3 localPosition = Vector3.zero;
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
-
-		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
 		Vector3 lossyScale
 		{
