@@ -190,7 +190,7 @@ namespace Example
 					s.AppendLine(go.name + ": won");
 				BonusTool tool = go.GetComponent<BonusTool>();
 				if (tool != null && tool.spriteRenderer.enabled)
-					s.AppendLine("tool " + tool.spriteRenderer.sprite.name.Replace("Tool", "") + (tool.locker != null && tool.locker.spriteRenderer.enabled ? " (new)" : ""));
+					s.AppendLine("tool " + tool.type + (tool.locker != null && tool.locker.spriteRenderer.enabled ? " (new)" : ""));
 			}
 			List<string> roads = Player.Objects.Select(o => o.GetComponent<Road>()).Where(r => r != null)
 				.Select(r => r.name.Replace("Road", "") + " " + r.direction.ToString().ToLower() + (r.activate ? " (active)" : "")).ToList();

@@ -11,12 +11,6 @@ namespace Tests
 {
 	public class BonusTests : GameSession
 	{
-		static int Clock()
-		{
-			string[] t = Find<TextMesh>("TimeBoard").text.Split(':');
-			return int.Parse(t[0]) * 60 + int.Parse(t[1]);
-		}
-
 		static Level WithBonus(Bonus kind)
 		{
 			Level level = Level.CreateNormalLevel(60, GameMode.SP_ADVENTURE, 100000, 200000, 300000, 4, 100, 1);

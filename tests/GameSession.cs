@@ -42,6 +42,13 @@ namespace Tests
 
 		protected static GameController Game { get { return One<GameController>(); } }
 
+		/// <summary>The seconds the clock shows.</summary>
+		protected static int Clock()
+		{
+			string[] t = Find<TextMesh>("TimeBoard").text.Split(':');
+			return int.Parse(t[0]) * 60 + int.Parse(t[1]);
+		}
+
 		protected static Car CurrentCar()
 		{
 			return Player.Objects.Select(o => o.GetComponent<Car>()).FirstOrDefault(c => c != null && c.ChosenDirection == Direction.NONE && c.gameObject.activeInHierarchy);

@@ -9,12 +9,6 @@ namespace Tests
 {
 	public class ToolTests : GameSession
 	{
-		static int Clock()
-		{
-			string[] t = Find<TextMesh>("TimeBoard").text.Split(':');
-			return int.Parse(t[0]) * 60 + int.Parse(t[1]);
-		}
-
 		static int Owned(Tool tool) { return LUserLogic.GetBonusTools()[(int)tool].Quantity; }
 
 		static string[] Shown() { return Find<BoxBonusTool>("BoxBonusTool").BonusToolsShowed.Select(t => t.name).ToArray(); }

@@ -250,24 +250,14 @@ namespace Example.Scenes
 			return Add<Road>(go, r => { r.direction = direction; r.spriteRendererAtive = glow; r.animator = animator; });
 		}
 
-		static BonusTool Tool0(string name, Transform parent, Tool type, ActionType action, float x, string controller, bool withButton)
+		static BonusTool Tool0(string name, Transform parent, Tool type, ActionType action, float x, string controller)
 		{
-			GameObject go = Obj(name, parent, x, 0f);
-			SpriteRenderer sprite = Sprite(go, "Tool" + type);
+			Button button = controller == null ? null : Button(name, parent, action, controller, null, "", x, 0f);
+			GameObject go = button != null ? button.gameObject : Obj(name, parent, x, 0f);
+			SpriteRenderer sprite = button != null ? button.spriteRenderer : Sprite(go, name);
+			Animator animator = button != null ? button.animator : Animator(go, Controller());
+			animator.runtimeAnimatorController.On("show", "Won");
 			Texts count = Texts(name + "Count", go.transform, 0.3f, -0.3f);
-			Button button = null;
-			if (withButton)
-			{
-				button = Add<Button>(go, b =>
-				{
-					b.spriteRenderer = sprite;
-					b.audioSource = Sound(go, "Click");
-					b.action = action;
-					b.gameObjectName = controller;
-					b.scriptControllerName = controller;
-					b.animator = Animator(go, Controller().On("Disable", "Disabled").On("Enable", "Idle").On("show", "Won"));
-				});
-			}
 			Vector3 home = go.transform.localPosition;
 			Move move = Add<Move>(go, m => { m.speed = 0f; m.endPosition = home; });
 			GameObject lockGo = Obj(name + "Lock", go.transform);
@@ -281,7 +271,7 @@ namespace Example.Scenes
 				t.button = button;
 				t.move = move;
 				t.locker = locker;
-				t.animator = button != null ? button.animator : Animator(go, Controller().On("show", "Won"));
+				t.animator = animator;
 				t.audioSourceWinBT = Sound(go, "WinTool");
 			});
 		}
@@ -291,11 +281,11 @@ namespace Example.Scenes
 		{
 			GameObject go = Obj(name, parent, x, y);
 			List<BonusTool> tools = new List<BonusTool> {
-				Tool0("ToolSlowDown", go.transform, Tool.GARAGE_DIFFICULTY_DECREASE, ActionType.GAME_SCENE_USE_BT_CAR_BURST, 0f, controller, controller != null),
-				Tool0("ToolPaint", go.transform, Tool.PAINT_CAR, ActionType.GAME_SCENE_USE_BT_PAINT_CAR, 1f, controller, controller != null),
-				Tool0("ToolExplode", go.transform, Tool.EXPLODE_CARS, ActionType.GAME_SCENE_USE_BT_EXPLODE_CARS, 2f, controller, controller != null),
-				Tool0("ToolPowerCut", go.transform, Tool.ELECTRICITY_FAILURE, ActionType.GAME_SCENE_USE_BT_ELECTRICITY_FAILURE, 3f, controller, controller != null),
-				Tool0("ToolExtraTime", go.transform, Tool.EXTRA_TIME, ActionType.GAME_SCENE_USE_BT_EXTRA_TIME, 4f, controller, controller != null)
+				Tool0("ToolSlowDown", go.transform, Tool.GARAGE_DIFFICULTY_DECREASE, ActionType.GAME_SCENE_USE_BT_CAR_BURST, 0f, controller),
+				Tool0("ToolPaint", go.transform, Tool.PAINT_CAR, ActionType.GAME_SCENE_USE_BT_PAINT_CAR, 1f, controller),
+				Tool0("ToolExplode", go.transform, Tool.EXPLODE_CARS, ActionType.GAME_SCENE_USE_BT_EXPLODE_CARS, 2f, controller),
+				Tool0("ToolPowerCut", go.transform, Tool.ELECTRICITY_FAILURE, ActionType.GAME_SCENE_USE_BT_ELECTRICITY_FAILURE, 3f, controller),
+				Tool0("ToolExtraTime", go.transform, Tool.EXTRA_TIME, ActionType.GAME_SCENE_USE_BT_EXTRA_TIME, 4f, controller)
 			};
 			Texts none = Menu.Title("NoTools", go.transform, MultiLanguageSupport.WordKey.NO_BONUS_TOOLS, 2f, 0f);
 			List<BonusToolsBoxDistribuition.QuantityPositions> positions = new List<BonusToolsBoxDistribuition.QuantityPositions>();
