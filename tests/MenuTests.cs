@@ -72,7 +72,7 @@ namespace Tests
 			Assert.True(Find<AudioSource>("FadeSound").mute);
 			Assert.Contains("option Sound: SoundOff", Screen());
 
-			Restart("Menu");
+			Start("Menu");
 			Assert.True(Find<AudioSource>("Play").mute);
 			Host.Click("Options");
 			Host.Click("Sound");

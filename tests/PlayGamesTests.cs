@@ -35,20 +35,20 @@ namespace Tests
 			Assert.Contains("Username: Ana", Screen());
 			Assert.Equal("Ana-id", Users().GetFirstUser().GoogleId);
 
-			Restart("Menu", 1, "Bia");
+			Start("Menu", 1, "Bia");
 			Host.Wait(0.6f);
 			Assert.Equal(2, Users().UsersNumber);
 			Assert.Equal("Bia 1", LUserLogic.GetName());
-			Restart("Menu", 1, "Ana");
+			Start("Menu", 1, "Ana");
 			Host.Wait(0.6f);
 			Assert.Equal("Ana", LUserLogic.GetName());
 			Assert.Equal(2, Users().UsersNumber);
 
-			Restart("Menu");
+			Start("Menu");
 			Host.Wait(0.6f);
 			Assert.False(LoggedMenu());
 			Assert.Equal(0, PlayerPrefs.GetInt("AUTO_SIGN_IN"));
-			Restart("Menu", 1, "Ana");
+			Start("Menu", 1, "Ana");
 			Host.Wait(0.6f);
 			Assert.False(Social.localUser.authenticated);
 		}
@@ -66,7 +66,7 @@ namespace Tests
 			Assert.False(Social.localUser.authenticated);
 			Assert.Contains("GoogleInfoText: Restart the game to sign in again.", Screen());
 
-			Restart("Menu");
+			Start("Menu");
 			Host.Click("Login");
 			Assert.Equal("Creation", Find<Animator>("GoogleInfoWindow").State);
 			Assert.Contains("GoogleInfoText: Could not sign in to Google Play Games.", Screen());
@@ -86,7 +86,7 @@ namespace Tests
 		{
 			Start("Menu", 1, "Ana");
 			PlayerPrefs.SetInt("AUTO_SIGN_IN", 0);
-			Restart("Menu", 1, "Ana");
+			Start("Menu", 1, "Ana");
 			Host.Wait(0.6f);
 			Assert.False(Social.localUser.authenticated);
 			Assert.Contains("[leaderboard] LEADERBOARD_ID_TOTAL_POINTS", Printed(() => Host.Click("Leaderboard")));

@@ -33,6 +33,7 @@ namespace Tests
 			ResetStatic(typeof(BonusToolAdsButton), "timeLastShow", 0f);
 		}
 
+		/// <summary>A run of the program on the test's data folder; a second call is a second run.</summary>
 		protected void Start(string scene, int seed = 1, string account = null)
 		{
 			NewProcess();
@@ -51,12 +52,6 @@ namespace Tests
 			Player.RegisterScene(99, "Services", () => services = Example.Scenes.Services.Create("Music"));
 			Player.Load("Services");
 			return services;
-		}
-
-		/// <summary>The same data folder, as a second run of the program.</summary>
-		protected void Restart(string scene, int seed = 1, string account = null)
-		{
-			Start(scene, seed, account);
 		}
 
 		protected static T Find<T>(string name) where T : Component

@@ -45,8 +45,6 @@ namespace UnityEngine
 		/// <summary>The load happens after the current frame.</summary>
 		public static void LoadLevel(string name) { Player.RequestLoad(name); }
 
-		public static void LoadLevel(int index) { Player.RequestLoad(index); }
-
 		public static void LoadLevelAsync(string name) { Player.RequestLoad(name); }
 
 		public static void LoadLevelAsync(int index) { Player.RequestLoad(index); }

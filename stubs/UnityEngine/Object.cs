@@ -76,8 +76,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -211,7 +209,6 @@ namespace UnityEngine
 
 		public void CancelInvoke(string methodName) { Player.CancelInvoke(this, methodName); }
 
-		public void CancelInvoke() { Player.CancelInvoke(this, null); }
 	}
 
 	public class Transform : Component

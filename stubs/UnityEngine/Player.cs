@@ -177,7 +177,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Sends a message to every behaviour of the object, as SendMessage does.</summary>
-		public static void SendMessage(GameObject go, string name)
+		internal static void SendMessage(GameObject go, string name)
 		{
 			foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList())
 				if (!mb.destroyed)
@@ -387,7 +387,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>An orthographic camera of size 5 at the origin.</summary>
-		public static Vector3 WorldToScreen(Vector3 p)
+		static Vector3 WorldToScreen(Vector3 p)
 		{
 			float aspect = (float)ScreenWidth / ScreenHeight;
 			return new Vector3((p.x / (5f * aspect) + 1f) / 2f * ScreenWidth, (p.y / 5f + 1f) / 2f * ScreenHeight, 0f);
