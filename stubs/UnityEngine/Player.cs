@@ -20,8 +20,7 @@ namespace UnityEngine
 		public static SystemLanguage Language = SystemLanguage.English;
 
 		public static bool QuitRequested { get; internal set; }
-		public static string LoadedScene { get; private set; } = string.Empty;
-		public static int LoadedIndex { get; private set; } = -1;
+		internal static string LoadedScene { get; private set; } = string.Empty;
 
 		/// <summary>Called once per played sound, with the object that plays it (the host prints it).</summary>
 		public static Action<AudioSource> OnSound;
@@ -103,7 +102,6 @@ namespace UnityEngine
 			Errors.Clear();
 			QuitRequested = false;
 			LoadedScene = string.Empty;
-			LoadedIndex = -1;
 			Time.Reset();
 			Input.Reset();
 			GUI.Reset();
@@ -294,11 +292,10 @@ namespace UnityEngine
 			pendingLoad = -1;
 			foreach (GameObject go in LiveObjects.Where(o => o.transform.parent == null && !o.keptOnLoad))
 				DestroyNow(go);
-			foreach (GameObject go in objects.Where(o => o.isPrefab).ToList())
-				objects.Remove(go);
+			objects.RemoveAll(o => o.isPrefab);
+			components.RemoveAll(c => c.gameObject.isPrefab);
 			List<Component> survivors = components.Where(c => !c.destroyed).ToList();
 			GUI.Reset();
-			LoadedIndex = index;
 			LoadedScene = sceneNames[index];
 			int first = sequence;
 			loading++;
