@@ -20,8 +20,6 @@ namespace Tests
 			Host.Wait(0.1f);
 		}
 
-		static LevelPlayed Won(int number, int points, int stars) { return new LevelPlayed(LevelsDataAccess.GetSPAdventureLevel(number), points, stars); }
-
 		static LevelPlayed Lost(int number, int points)
 		{
 			Level level = LevelsDataAccess.GetSPAdventureLevel(number);
@@ -52,7 +50,7 @@ namespace Tests
 		[Fact]
 		public void WonToolsFollowTheRewardTablesAndNewOnesAreMarked()
 		{
-			End(() => Won(3, 5000, 3), () => { Dictionary<int, BonusToolLUser> t; LUserLogic.Instance().ReportLevelPlayed(Won(2, 4000, 3), out t); });
+			End(() => Won(3, 5000, 3), () => Report(Won(2, 4000, 3)));
 			Assert.Equal(2, LUserLogic.GetBonusTools()[(int)Tool.EXTRA_TIME].Quantity);
 			Assert.Equal(new[] { "ToolExtraTime" }, Find<BoxBonusTool>("WonTools").BonusToolsShowed.Select(t => t.name));
 			Assert.Contains("tool EXTRA_TIME (new)", Screen());

@@ -9,16 +9,6 @@ namespace Tests
 	/// <summary>A Game scene with a level of the test's own, entered from the Menu.</summary>
 	public abstract class GameSession : Session
 	{
-		protected static void Pass(int last)
-		{
-			Dictionary<int, BonusToolLUser> tools;
-			for (int i = 1; i <= last; i++)
-			{
-				Level level = LevelsDataAccess.GetSPAdventureLevel(i);
-				LUserLogic.Instance().ReportLevelPlayed(new LevelPlayed(level, level.ThreeStarPoints, 3), out tools);
-			}
-		}
-
 		/// <summary>A normal level numbered 60 (queue road 4), whose stars need these points.</summary>
 		protected static Level Normal(int one, int two, int three, params Level.Constraint[] constraints)
 		{

@@ -168,10 +168,7 @@ namespace Tests
 		public void TheGuiEndPanelShowsTheScoresAndLoadsTheMenuOrTheNextLevel()
 		{
 			Play(() => Normal(50, 100000, 200000, C(Kind.TIME, 100)), 0, 1, () =>
-			{
-				Dictionary<int, BonusToolLUser> tools;
-				LUserLogic.Instance().ReportLevelPlayed(new LevelPlayed(Normal(50, 100000, 200000), 5000, 1), out tools);
-			});
+				Report(new LevelPlayed(Normal(50, 100000, 200000), 5000, 1)));
 			StartGame();
 			Assert.DoesNotContain("gui: [NextLevel]", Screen());
 			Game.OnTimeOver();

@@ -10,17 +10,6 @@ namespace Tests
 {
 	public class LevelsTests : Session
 	{
-		static void Pass(int last, int stars = 3)
-		{
-			Dictionary<int, BonusToolLUser> tools;
-			for (int i = 1; i <= last; i++)
-			{
-				Level level = LevelsDataAccess.GetSPAdventureLevel(i);
-				int points = stars == 3 || level.BossLevel ? level.ThreeStarPoints : stars == 2 ? level.TwoStarPoints : level.OneStarPoints;
-				LUserLogic.Instance().ReportLevelPlayed(new LevelPlayed(level, points, level.BossLevel ? 3 : stars), out tools);
-			}
-		}
-
 		/// <summary>The Levels scene, entered from the Menu after setting up the user.</summary>
 		void OpenMap(System.Action setUp = null)
 		{

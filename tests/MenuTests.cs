@@ -37,8 +37,7 @@ namespace Tests
 		public void PlayClosesTheGateAndOpensTheMapOnceALevelIsPassed()
 		{
 			Start("Menu");
-			Dictionary<int, BonusToolLUser> tools;
-			LUserLogic.Instance().ReportLevelPlayed(new LevelPlayed(LevelsDataAccess.GetSPAdventureFirstLevel(), 2000, 3), out tools);
+			Report(Won(1, 2000, 3));
 			Host.Wait(2);
 			AudioSource music = Find<AudioSource>("FadeSound");
 			float volume = music.volume;
@@ -153,8 +152,7 @@ namespace Tests
 		public void TheMenuShowsTheUsersNameAndTotalStars()
 		{
 			Start("Menu");
-			Dictionary<int, BonusToolLUser> tools;
-			LUserLogic.Instance().ReportLevelPlayed(new LevelPlayed(LevelsDataAccess.GetSPAdventureFirstLevel(), 1600, 2), out tools);
+			Report(Won(1, 1600, 2));
 			Player.Load("Menu");
 			Host.Wait(0.1f);
 			Assert.Contains("Username: User 0", Screen());

@@ -48,18 +48,6 @@ namespace Tests
 			Assert.Equal("1.7", level.Id);
 		}
 
-		static LevelPlayed Won(int number, int points, int stars)
-		{
-			return new LevelPlayed(LevelsDataAccess.GetSPAdventureLevel(number), points, stars);
-		}
-
-		static Dictionary<int, BonusToolLUser> Report(LevelPlayed played)
-		{
-			Dictionary<int, BonusToolLUser> tools;
-			LUserLogic.Instance().ReportLevelPlayed(played, out tools);
-			return tools;
-		}
-
 		[Fact]
 		public void APlayedLevelIsSavedToTheDataFolderAndReadBack()
 		{

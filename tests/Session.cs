@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -52,6 +53,30 @@ namespace Tests
 			Player.RegisterScene(99, "Services", () => services = Example.Scenes.Services.Create("Music"));
 			Player.Load("Services");
 			return services;
+		}
+
+		protected static LevelPlayed Won(int number, int points, int stars)
+		{
+			return new LevelPlayed(LevelsDataAccess.GetSPAdventureLevel(number), points, stars);
+		}
+
+		/// <summary>Reports a played level for the logged user, as the EndGame scene does.</summary>
+		protected static Dictionary<int, BonusToolLUser> Report(LevelPlayed played)
+		{
+			Dictionary<int, BonusToolLUser> tools;
+			LUserLogic.Instance().ReportLevelPlayed(played, out tools);
+			return tools;
+		}
+
+		/// <summary>Passes the first levels with that many stars (bosses with three).</summary>
+		protected static void Pass(int last, int stars = 3)
+		{
+			for (int i = 1; i <= last; i++)
+			{
+				Level level = LevelsDataAccess.GetSPAdventureLevel(i);
+				int points = stars == 3 || level.BossLevel ? level.ThreeStarPoints : stars == 2 ? level.TwoStarPoints : level.OneStarPoints;
+				Report(new LevelPlayed(level, points, level.BossLevel ? 3 : stars));
+			}
 		}
 
 		protected static T Find<T>(string name) where T : Component
