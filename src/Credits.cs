@@ -16,6 +16,7 @@ public class Credits : MonoBehaviour {
 	void Update () {
 	    if(Input.GetKeyDown(KeyCode.Escape))
 		{
+			Application.LoadLevel("Menu");
 		}
 	}
 	

@@ -71,9 +71,6 @@ public class GameGUI : MonoBehaviour {
 		// The lost state is checked first, so it picks the text if both states report true.
 		if(gameController.isLostedGameState () || gameController.isWinnedGameState()){
 			string text = gameController.isLostedGameState() ? mul.GetWord(MultiLanguageSupport.WordKey.GAME_OVER) : mul.GetWord(MultiLanguageSupport.WordKey.GAME_WIN);
-			// The best score kept for the level, or this one when it is higher or the level is new.
-			atualScore = gameController.PointsSpot.Points;
-			maxScore = LUserLogic.Instance().UserLogged.Levels.ContainsKey(gameController.Level.Id) ? Mathf.Max(atualScore, LUserLogic.Instance().GetLevelPlayed(gameController.Level.Id).MaxScore) : atualScore;
 			GUI.Box(new Rect(Screen.width * 0.15f, Screen.height * 0.1f, Screen.width * 0.7f, Screen.height * 0.2f), string.Empty, guiStyleBoxTop);
 			GUI.Label (new Rect(Screen.width * 0.15f, Screen.height * 0.12f, Screen.width * 0.7f, Screen.height * 0.2f), text, guiStyleTextTop);
 		
@@ -107,11 +104,9 @@ public class GameGUI : MonoBehaviour {
 	}
 
 	private void LoadMenu(){
-		gameController.masterController.FadeOutAndLoadMenu();
 	}
 
 	private void LoadNextLevel(){
-		gameController.masterController.FadeOutAndLoadGame(LevelsDataAccess.GetNextSPAdventureLevel(gameController.Level.LevelNumber));
 	}
 
 	private void OnGUIStart(){

@@ -129,7 +129,7 @@ public class MiniCar : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		if (!movingState.Equals(MovingState.STOPPED)) {
+		if (movingState.Equals(MovingState.MOVING)) {
 			// Aims at the point before atualPos, so it moves one step at a time toward lower
 			// indexes.
 			LineRotation.PositionRotation pos = line.GetPositonRotation(atualPos - 1);

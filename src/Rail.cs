@@ -140,9 +140,9 @@ public class Rail : MonoBehaviour
     {
         // Uses marker 0 as the speaker for all markers, since they move together.
         if (levelsWorld[0].IsStopped() || levelsWorld[0].WillStopSoon()) return;
-        double n = Math.Floor(levelsWorld[0].AtualPos / (float)LINE_FACTOR);
-        // Rounds down to a level slot, then moves one slot further in the travel direction so the
-        // stop is smooth. Example: at 7 moving right, 6 + 2 = 8.
+        double n = levelsWorld[0].IsMovingToRight() ? Math.Floor(levelsWorld[0].AtualPos / (float)LINE_FACTOR) : Math.Ceiling(levelsWorld[0].AtualPos / (float)LINE_FACTOR);
+        // Rounds back to the slot just passed, then moves one slot further in the travel direction
+        // so the stop is smooth. Example: at 7 moving right, 6 + 2 = 8; at 5 moving left, 6 - 2 = 4.
         linePositionIndexLevelOne = ((int)(n * LINE_FACTOR)) + (levelsWorld[0].IsMovingToRight() ? LINE_FACTOR : -LINE_FACTOR);
 
         if (!levelsWorld[0].IsStopped())

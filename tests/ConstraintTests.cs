@@ -101,6 +101,13 @@ namespace Tests
 			WaitForEnd(5);
 			Assert.True(Game.isLostedGameState());
 			Assert.Equal(Kind.BOMB_CAR, Game.GetLevelPlayed().loseReason.ConstraintType);
+
+			Play(() => Normal(100000, 200000, 300000, C(Kind.TIME, 100), new Level.Constraint(new[] { 2, 100, 4 }, Kind.BOMB_CAR, false)));
+			// The first car leaves the queue with a second left and is swiped at once: it never explodes.
+			StartGame();
+			SwipeRight();
+			Host.Wait(1.2f);
+			Assert.Equal(2, Find<IntDecreaser>("BombCars").Value);
 		}
 
 		[Fact]

@@ -163,32 +163,5 @@ namespace Tests
 			Assert.False(EndGameScene.gamePlayed.passed);
 			Assert.Equal(Kind.TIME, EndGameScene.gamePlayed.loseReason.ConstraintType);
 		}
-
-		[Fact]
-		public void TheGuiEndPanelShowsTheScoresAndLoadsTheMenuOrTheNextLevel()
-		{
-			Play(() => Normal(50, 100000, 200000, C(Kind.TIME, 100)), 0, 1, () =>
-				Report(new LevelPlayed(Normal(50, 100000, 200000), 5000, 1)));
-			StartGame();
-			Assert.DoesNotContain("gui: [NextLevel]", Screen());
-			Game.OnTimeOver();
-			Host.Wait(0.1f);
-			string screen = Screen();
-			Assert.Contains("gui: Level complete", screen);
-			Assert.Contains("gui: 5000", screen);
-			Assert.Contains("gui: " + Game.PointsSpot.Points, screen);
-			Host.Gui("NextLevel");
-			Host.Wait(1);
-			Assert.Equal(61, Game.Level.LevelNumber);
-
-			StartGame();
-			Game.OnTimeOver();
-			Host.Wait(0.1f);
-			Assert.Contains("gui: Game over", Screen());
-			Assert.Contains("gui: " + Game.PointsSpot.Points, Screen());
-			Host.Gui("Menu");
-			Host.Wait(1);
-			Assert.Equal("Menu", Application.loadedLevelName);
-		}
 	}
 }

@@ -66,6 +66,7 @@ namespace Tests
 			Assert.False(Find<RotateInfinite>("Gear1").enable);
 
 			Host.Key("LeftArrow");
+			Host.Wait(0.1f);
 			Host.Key("Space");
 			Host.Wait(1);
 			Assert.Equal(start.x - 6f, MarkerOne().x, 3);

@@ -160,7 +160,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheCreditsSceneShowsPageOneAndItsButtonsSwitchPages()
+		public void TheCreditsSceneShowsPageOneItsButtonsSwitchPagesAndEscapeLeaves()
 		{
 			Start("Menu");
 			Host.Click("CreditsScene");
@@ -172,6 +172,8 @@ namespace Tests
 			Assert.StartsWith("MADE WITH", text.text);
 			Host.Gui("1");
 			Assert.StartsWith("CREDITS", text.text);
+			Host.Key("Escape");
+			Assert.Equal("Menu", Application.loadedLevelName);
 		}
 	}
 }

@@ -600,28 +600,6 @@ namespace Example.Scenes
 				g.pointPrefab = wordPrefab;
 			});
 			toolController.gameController = controller;
-			GUISkin skin = new GUISkin();
-			controller.gameGUI = Add<GameGUI>(Obj("GameGUI"), g =>
-			{
-				g.gameController = controller;
-				g.nextLevelIcon = Icon("NextLevel");
-				g.playIcon = Icon("Play");
-				g.rankIcon = Icon("Rank");
-				g.menuIcon = Icon("Menu");
-				g.restartIcon = Icon("Restart");
-				g.exitIcon = Icon("Exit");
-				g.pauseIcon = Icon("Pause");
-				g.guiStyleBoxTop = new GUIStyle();
-				g.guiStyleTextTop = new GUIStyle();
-				g.guiStyleBoxMiddle = new GUIStyle();
-				g.guiStylePointsValues = new GUIStyle();
-				g.guiStylePointsLabels = new GUIStyle();
-				g.guiStyleNextLevelEnableButton = new GUIStyle();
-				g.guiStyleNextLevelDisableButton = new GUIStyle();
-				g.guiStyleMenuButton = new GUIStyle();
-				g.guiStylePauseButton = new GUIStyle();
-				g.skin = skin;
-			});
 		}
 	}
 }
