@@ -80,7 +80,7 @@ namespace Example
 		public static void Click(string name, int nth = 1)
 		{
 			GameObject go = Find(name, nth);
-			if (go == null) throw new ArgumentException("No active object named '" + name + "'");
+			if (go == null || !Visible(go)) throw new ArgumentException("No object named '" + name + "' on screen");
 			Player.Click(go);
 		}
 

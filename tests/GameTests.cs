@@ -75,6 +75,11 @@ namespace Tests
 			Host.Hold(KeyFor(Right(car)), 0.5f);
 			Host.Wait(0.2f);
 			Assert.Contains("PointWord(Clone): Amazing! | Combo x2", Screen());
+
+			// A car made while the key is held is swiped in its first frame and flies off too.
+			foreach (MiniCar mini in Queue()) mini.Paint(car.ValidDirection);
+			Host.Hold(KeyFor(Right(car)), 1f);
+			Assert.True(Player.Objects.Select(o => o.GetComponent<Car>()).Count(c => c != null && c.ChosenDirection == Direction.NONE && c.gameObject.activeInHierarchy) <= 1);
 		}
 	
 		[Fact]

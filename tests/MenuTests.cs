@@ -20,14 +20,15 @@ namespace Tests
 			Assert.Equal("OptionsMenu", Centred());
 			Host.Click("Credits");
 			Assert.Equal("CreditsMenu", Centred());
-			Host.Click("Options");
+			// A button of a panel that is not centred (only reachable while panels slide).
+			Player.Click(Host.Find("Options"));
 			Assert.Equal("CreditsMenu", Centred());
 			Host.Click("CreditsBack");
 			Host.Click("OptionsBack");
 			Assert.Equal("MainMenu", Centred());
 			Host.Click("Exit");
 			Assert.Equal("ExitSureMenu", Centred());
-			Host.Click("Credits");
+			Player.Click(Host.Find("Credits"));
 			Assert.Equal("ExitSureMenu", Centred());
 			Host.Click("No");
 			Assert.Equal("MainMenu", Centred());
@@ -129,15 +130,6 @@ namespace Tests
 		public void TheCreditsPanelPagesAndWrapsAndNextTipShowsAnotherTip()
 		{
 			Start("Menu");
-			Host.Click("Options");
-			Host.Click("Credits");
-			TextMesh credits = Find<TextMesh>("CreditsTextText");
-			string first = credits.text;
-			Host.Click("NextPage");
-			Assert.StartsWith("MADE WITH", credits.text);
-			Host.Click("NextPage");
-			Assert.Equal(first, credits.text);
-
 			TextMesh tip = Find<TextMesh>("TipText");
 			HashSet<string> tips = new HashSet<string> { tip.text };
 			for (int i = 0; i < 5; i++)
@@ -146,6 +138,15 @@ namespace Tests
 				tips.Add(tip.text);
 			}
 			Assert.True(tips.Count > 1);
+
+			Host.Click("Options");
+			Host.Click("Credits");
+			TextMesh credits = Find<TextMesh>("CreditsTextText");
+			string first = credits.text;
+			Host.Click("NextPage");
+			Assert.StartsWith("MADE WITH", credits.text);
+			Host.Click("NextPage");
+			Assert.Equal(first, credits.text);
 		}
 
 		[Fact]

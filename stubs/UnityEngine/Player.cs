@@ -354,11 +354,13 @@ namespace UnityEngine
 			Input.SendMouseEvents();
 			if (Time.timeScale > 0f)
 				SendAll("FixedUpdate", Running(true));
+			RunStarts();
 			SendAll("Update", Running(true));
 			RunInvokes();
 			foreach (Component c in components.Where(c => !c.destroyed && c.gameObject.activeInHierarchy && !c.gameObject.isPrefab).ToList())
 				c.EngineUpdate(Time.deltaTime);
 			LeanTween.Advance(Time.deltaTime);
+			RunStarts();
 			GUI.BeginPass();
 			SendAll("OnGUI", Running(true));
 			GUI.EndPass();
