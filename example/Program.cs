@@ -34,7 +34,7 @@ namespace Example
 					default: script = args[i]; break;
 				}
 			}
-			Player.OnSound = source => Console.WriteLine("[sound] " + (source.clip != null ? source.clip.name : source.name));
+			Player.OnSound = source => Console.WriteLine("[sound] " + (source.clip != null ? source.clip.name : source.name) + (source.mute ? " (muted)" : ""));
 			Player.OnError = error => Console.Error.WriteLine("Exception: " + error);
 			Host.Start(options);
 			TextReader input = script != null ? new StreamReader(script) : Console.In;

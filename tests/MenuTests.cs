@@ -74,6 +74,7 @@ namespace Tests
 
 			Start("Menu");
 			Assert.True(Find<AudioSource>("Play").mute);
+			Assert.True(Find<AudioSource>("HelpDevelopers").mute);
 			Host.Click("Options");
 			Host.Click("Sound");
 			Assert.False(Find<AudioSource>("Play").mute);

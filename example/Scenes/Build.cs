@@ -45,8 +45,11 @@ namespace Example.Scenes
 			return Add<SpriteRenderer>(go, r => r.sprite = Art(art));
 		}
 
-		public static AudioSource Sound(GameObject go, string clip = null)
+		/// <summary>A sound on the object, following the sound (or music) option as the scenes' sources do.</summary>
+		public static AudioSource Sound(GameObject go, string clip = null, GlobalConfiguration.ConfigurationType option = GlobalConfiguration.ConfigurationType.SOUND)
 		{
+			if (go.GetComponent<AudioConfigureMe>() == null)
+				Add<AudioConfigureMe>(go, a => a.type = option);
 			return Add<AudioSource>(go, a => a.clip = clip == null ? null : Clip(clip));
 		}
 
@@ -103,7 +106,6 @@ namespace Example.Scenes
 			GameObject go = Obj(name, parent, x, y);
 			SpriteRenderer sprite = Sprite(go, name);
 			AudioSource click = Sound(go, "Click");
-			Add<AudioConfigureMe>(go, a => a.type = GlobalConfiguration.ConfigurationType.SOUND);
 			Animator animator = Animator(go, Controller().On("Disable", "Disabled").On("Enable", "Idle"));
 			return Add<Button>(go, b =>
 			{

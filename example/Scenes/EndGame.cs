@@ -75,9 +75,10 @@ namespace Example.Scenes
 
 			AdsAfterGame ads = Add<AdsAfterGame>(Obj("AdsAfterGame"), a => a.minutesBetweenAds = 3f);
 			GameObject controller = Obj("EndGameController");
+			AudioSource result = Sound(controller, null);
 			Add<EndGameController>(controller, c =>
 			{
-				c.audioSource = Sound(controller, null);
+				c.audioSource = result;
 				c.winClip = Clip("Win");
 				c.loseClip = Clip("Lose");
 				c.masterController = services.master;

@@ -109,8 +109,7 @@ namespace Example.Scenes
 			Add<UpdatePosition>(Sprite(Obj("Billboard", null, 5f, -3f), "Billboard").gameObject, u => { u.atual = car.transform; u.initialX = -10f; u.sizeX = 10f; u.onPair = true; });
 
 			GameObject music = Obj("BackgroundMusic");
-			Sound(music, "Ambience");
-			Add<AudioConfigureMe>(music, a => a.type = Config.MUSIC);
+			Sound(music, "Ambience", Config.MUSIC);
 			Add<Singleton>(music);
 
 			Add<ReverseActive>(tips);

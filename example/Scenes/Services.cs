@@ -53,14 +53,13 @@ namespace Example.Scenes
 				g.hided = new Vector3(0f, 12f, 0f);
 			});
 			GameObject musicObject = Obj("FadeSound", master.transform);
-			AudioSource musicSource = Sound(musicObject, musicClip);
+			AudioSource musicSource = Sound(musicObject, musicClip, GlobalConfiguration.ConfigurationType.MUSIC);
 			s.music = Add<FadeSound>(musicObject, f =>
 			{
 				f.audioSource = musicSource;
 				f.maxVolume = 1f;
 				f.fadeSpeed = 1f;
 			});
-			Add<AudioConfigureMe>(musicObject, a => a.type = GlobalConfiguration.ConfigurationType.MUSIC);
 			s.master = Add<MasterController>(master, m =>
 			{
 				m.fadeScreen = s.gate;
