@@ -91,6 +91,7 @@ namespace Tests
 			Assert.Contains("ReasonText: Time is up", Screen());
 			Assert.Equal("ConstraintTIME", Find<BarInfo>("ReasonIcon").spriteRendererIcon.sprite.name);
 			Assert.False(Host.Find("Stars"));
+			Assert.False(Host.Find("NextLevel"));
 		}
 
 		[Fact]

@@ -97,7 +97,7 @@ namespace Tests
 			Host.Click("Items");
 			Assert.Equal("Warning", Find<Animator>("SelectGameWindow").State);
 			Assert.Equal("Idle", Find<Animator>("ItemsBox").State);
-			Host.Click("CloseWindow");
+			Host.Click("WindowsBackground(Clone)");
 			Assert.Equal("Destruction", Find<Animator>("SelectGameWindow").State);
 
 			Host.Wait(0.5f);

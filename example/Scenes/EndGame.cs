@@ -88,7 +88,7 @@ namespace Example.Scenes
 				c.background = Add<MeshRenderer>(Obj("Background"));
 			});
 			Button("Restart", panel.transform, ActionType.LEVEL_RESTART, "EndGameController", null, "", -2f, -3.5f);
-			Button("NextLevel", panel.transform, ActionType.LEVEL_NEXT_LEVEL, "EndGameController", null, "", 2f, -3.5f);
+			windows.hideOnLose.Add(Button("NextLevel", panel.transform, ActionType.LEVEL_NEXT_LEVEL, "EndGameController", null, "", 2f, -3.5f).gameObject);
 			Button("Back", panel.transform, ActionType.APP_LOAD_BACK, "EndGameController", null, "", 0f, -3.5f);
 		}
 	}

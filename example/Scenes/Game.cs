@@ -346,8 +346,6 @@ namespace Example.Scenes
 				w.useBackground = background != null;
 				w.useBackgroundClickToHide = background != null;
 				w.backgroundPrefab = background;
-				w.gameObject = go;
-				w.scriptControllerName = "WindowsController";
 			});
 			Texts number = Texts("LevelNumber", go.transform, 0f, 3f);
 			List<LevelWorldStar> stars = new List<LevelWorldStar> { Star("WindowStar1", go.transform, -1f), Star("WindowStar2", go.transform, 0f), Star("WindowStar3", go.transform, 1f) };

@@ -108,8 +108,6 @@ namespace Example.Scenes
 				w.useBackground = true;
 				w.useBackgroundClickToHide = true;
 				w.backgroundPrefab = background;
-				w.gameObject = items;
-				w.scriptControllerName = "WindowsController";
 			});
 			Menu.Title("ItemsTitle", items.transform, MultiLanguageSupport.WordKey.BONUS_TOOLS, 0f, 1.5f);
 			BonusToolsBoxDistribuition layout;
@@ -172,7 +170,14 @@ namespace Example.Scenes
 			OnClick("PassLevels", null, helper.PassLevels, 7.5f, -2f);
 			Button("Back", null, ActionType.APP_LOAD_BACK, "LevelsController", null, "", -7.5f, 4f);
 
-			Add<LevelsController>(Obj("LevelsController"), l =>
+			GameObject levelsController = Obj("LevelsController");
+			// A click on the windows' background goes to the scene's controller, which closes the open window.
+			foreach (WindowsController w in new[] { select.windowsController, itemsWindow })
+			{
+				w.gameObject = levelsController;
+				w.scriptControllerName = "LevelsController";
+			}
+			Add<LevelsController>(levelsController, l =>
 			{
 				l.rail = rail;
 				l.masterController = services.master;
