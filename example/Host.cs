@@ -21,6 +21,7 @@ namespace Example
 		public string AccountName;
 		public string AccountId;
 		public string Scene = "Menu";
+		public UnityEngine.Advertisements.ShowResult Ad = UnityEngine.Advertisements.ShowResult.Finished;
 	}
 
 	static class Hierarchy
@@ -52,6 +53,7 @@ namespace Example
 			UnityEngine.Random.InitState(options.Seed);
 			GooglePlayGames.DeviceAccount.Name = options.AccountName;
 			GooglePlayGames.DeviceAccount.Id = options.AccountId;
+			UnityEngine.Advertisements.Advertisement.Result = options.Ad;
 			Player.RegisterScene(0, "Menu", Menu.Build);
 			Player.RegisterScene(1, "Game", Game.Build);
 			Player.RegisterScene(2, "Levels", Levels.Build);

@@ -31,6 +31,7 @@ namespace Example
 						options.AccountId = account.Length > 1 ? account[1] : account[0];
 						break;
 					case "--scene": options.Scene = args[++i]; break;
+					case "--ad": options.Ad = (UnityEngine.Advertisements.ShowResult)Enum.Parse(typeof(UnityEngine.Advertisements.ShowResult), args[++i], true); break;
 					default: script = args[i]; break;
 				}
 			}

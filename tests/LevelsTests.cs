@@ -202,12 +202,18 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AFinishedRewardedAdGivesAnUnlockedToolAndHidesTheButton()
+		public void AFinishedRewardedAdGivesAnUnlockedToolAndHidesTheButtonASkippedOneNeither()
 		{
 			OpenMap();
 			Assert.Null(Host.Find("AdsButton"));
 
 			OpenMap(() => Pass(3, 0));
+			UnityEngine.Advertisements.Advertisement.Result = UnityEngine.Advertisements.ShowResult.Skipped;
+			Host.Click("AdsButton");
+			Assert.False(LUserLogic.GetBonusTools().ContainsKey((int)Tool.EXTRA_TIME));
+			Assert.NotNull(Host.Find("AdsButton"));
+
+			UnityEngine.Advertisements.Advertisement.Result = UnityEngine.Advertisements.ShowResult.Finished;
 			Host.Click("AdsButton");
 			Assert.Equal(1, LUserLogic.GetBonusTools()[(int)Tool.EXTRA_TIME].Quantity);
 			Assert.Null(Host.Find("AdsButton"));

@@ -120,7 +120,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void HelpTheDevelopersShowsAnAdAndThanksForIt()
+		public void HelpTheDevelopersShowsAnAdAndThanksForAWatchedOne()
 		{
 			Start("Menu");
 			foreach (string button in new[] { "WatchAd", "WatchVideo", "SeeAd" })
@@ -131,6 +131,11 @@ namespace Tests
 				Assert.Contains("[ad] " + (button == "WatchAd" ? "defaultZone" : "rewardedVideoZone"), printed);
 				Assert.True(thanks.isPlaying);
 			}
+
+			UnityEngine.Advertisements.Advertisement.Result = UnityEngine.Advertisements.ShowResult.Skipped;
+			Find<AudioSource>("HelpDevelopers").Stop();
+			Host.Click("WatchAd");
+			Assert.False(Find<AudioSource>("HelpDevelopers").isPlaying);
 		}
 	}
 }

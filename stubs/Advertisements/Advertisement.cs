@@ -1,5 +1,6 @@
 // Stand-in for the Unity Ads plug-in (UnityEngine.Advertisements), an ad service: no ad is fetched
-// or shown. Once initialized every zone is ready, and Show reports a finished ad at once.
+// or shown. Once initialized every zone is ready, and Show reports at once the result the host (or a
+// test) sets, a finished ad by default.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -21,6 +22,9 @@ namespace UnityEngine.Advertisements
 	{
 		public static bool isInitialized { get; private set; }
 
+		/// <summary>What every shown ad reports; set by the host's --ad option.</summary>
+		public static ShowResult Result = ShowResult.Finished;
+
 		public static void Initialize(string appId, bool testMode) { isInitialized = true; }
 
 		public static bool isReady(string zoneId) { return isInitialized; }
@@ -29,7 +33,7 @@ namespace UnityEngine.Advertisements
 		{
 			Console.WriteLine("[ad] " + zoneId);
 			if (options != null && options.resultCallback != null)
-				options.resultCallback(ShowResult.Finished);
+				options.resultCallback(Result);
 		}
 	}
 }
