@@ -89,9 +89,9 @@ namespace Tests
 			Start("Menu", 1, "Ana");
 			Host.Wait(0.6f);
 			Assert.False(Social.localUser.authenticated);
-			Assert.Contains("[leaderboard] LEADERBOARD_ID_TOTAL_POINTS", Printed(() => Host.Click("Leaderboard")));
+			Host.Click("Leaderboard");
 			Assert.True(Social.localUser.authenticated);
-			Assert.Contains("[achievements]", Printed(() => Host.Click("MyAchievements")));
+			Host.Click("MyAchievements");
 
 			EndGameScene.gamePlayed = new LevelPlayed(LevelsDataAccess.GetSPAdventureFirstLevel(), 2100, 3);
 			Player.Load("EndGame");

@@ -73,11 +73,10 @@ namespace UnityEngine
 						f.SetValue(to, Copy(f.GetValue(from), map));
 		}
 
-		/// <summary>Unity serializes public (or [SerializeField]) fields of the types it can store.</summary>
+		/// <summary>Unity serializes public fields of the types it can store.</summary>
 		static bool IsSerialized(FieldInfo f)
 		{
-			if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
-			if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) return false;
+			if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsNotSerialized || !f.IsPublic) return false;
 			return IsSerializable(f.FieldType);
 		}
 

@@ -6,9 +6,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
-
 	public class Object
 	{
 		string objectName = string.Empty;
