@@ -32,7 +32,6 @@ namespace Example.Scenes
 
 		public static Sprite Art(string name) { return new Sprite { name = name }; }
 
-
 		public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
 		public static TextAsset Data(string file)
