@@ -20,9 +20,9 @@ namespace Tests
 		protected static Level.Constraint C(Kind kind, int value, bool tutorial = false) { return new Level.Constraint(value, kind, tutorial); }
 
 		/// <summary>Plays a level made once the services are up (the campaign needs them).</summary>
-		protected void Play(System.Func<Level> level, int progress = 0, int seed = 1, System.Action setUp = null, string account = null)
+		protected void Play(System.Func<Level> level, int progress = 0, System.Action setUp = null, string account = null)
 		{
-			Start("Menu", seed, account);
+			Start("Menu", 1, account);
 			Pass(progress);
 			if (setUp != null) setUp();
 			GameScene.level = level();

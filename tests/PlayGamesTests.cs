@@ -103,7 +103,7 @@ namespace Tests
 		[Fact]
 		public void SwipingDownRightLeftRaisesTheDeveloperFlag()
 		{
-			Play(() => Normal(100000, 200000, 300000, C(Kind.TIME, 100)), 0, 1, null, "Ana");
+			Play(() => Normal(100000, 200000, 300000, C(Kind.TIME, 100)), 0, null, "Ana");
 			StartGame();
 			while (Queue().Count == 0) Player.Step();
 			Queue()[0].Paint(Direction.DOWN);

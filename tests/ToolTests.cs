@@ -16,7 +16,7 @@ namespace Tests
 		[Fact]
 		public void ToolButtonsUseTheUsersToolsOnlyWhilePlaying()
 		{
-			Play(() => Normal(100000, 200000, 300000, C(Kind.TIME, 100), C(Kind.DIFFICULTY, 100)), 0, 1, () =>
+			Play(() => Normal(100000, 200000, 300000, C(Kind.TIME, 100), C(Kind.DIFFICULTY, 100)), 0, () =>
 			{
 				foreach (Tool tool in new[] { Tool.GARAGE_DIFFICULTY_DECREASE, Tool.PAINT_CAR, Tool.EXPLODE_CARS, Tool.ELECTRICITY_FAILURE, Tool.EXTRA_TIME })
 					LUserLogic.AddBonusTool((int)tool, false, 1);
