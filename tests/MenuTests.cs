@@ -72,7 +72,11 @@ namespace Tests
 			Assert.True(Find<AudioSource>("FadeSound").mute);
 			Assert.Contains("option Sound: SoundOff", Screen());
 
+			List<string> heard = new List<string>();
+			Player.OnSound = source => { if (!source.mute) heard.Add(source.clip.name); };
 			Start("Menu");
+			Player.OnSound = null;
+			Assert.DoesNotContain("Slide", heard);
 			Assert.True(Find<AudioSource>("Play").mute);
 			Assert.True(Find<AudioSource>("HelpDevelopers").mute);
 			Host.Click("Options");

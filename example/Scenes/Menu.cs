@@ -128,13 +128,15 @@ namespace Example.Scenes
 			Animator options = Panel("OptionsMenu", false);
 			Animator credits = Panel("CreditsMenu", false);
 			Animator exitSure = Panel("ExitSureMenu", false);
-			Add<RailMenuController>(Obj("RailMenuController"), r =>
+			GameObject rail = Obj("RailMenuController");
+			AudioSource slide = Sound(rail, "Slide");
+			Add<RailMenuController>(rail, r =>
 			{
 				r.animatorMainMenu = main;
 				r.animatorOptionsMenu = options;
 				r.animatorCreditsMenu = credits;
 				r.animatorExitSureMenu = exitSure;
-				r.audioSource = Sound(r.gameObject, "Slide");
+				r.audioSource = slide;
 				r.controller = "MasterController";
 			});
 			Add<MenuController>(Obj("MenuController"), m =>
