@@ -33,12 +33,15 @@ public class BonusSpawner : MonoBehaviour, GameComponent {
 
 	private void CreateBonus() {
 		// Range on ints excludes the upper bound, giving 1 to 100. With 0.5 the percentage is 50
-		// and rolls 1 to 49 pass, so 49 of 100, not 50.
+		// and rolls 1 to 50 pass, so 50 of 100.
 		int probablilty = UnityEngine.Random.Range(1, 101);
 
-		if (probablilty < bonusCreationProbablityPercentage) {
+		if (probablilty <= bonusCreationProbablityPercentage) {
 			BonusEffect bonusEffect = Instantiate(bonusPrefab).GetComponent<BonusEffect> ();
 			bonusEffect.queue = queue;
+			if (bonus != null && bonus.Count > 0) {
+				bonusEffect.Configure(bonus[UnityEngine.Random.Range(0, bonus.Count)], true);
+			}
 		}
 	}
 }

@@ -18,7 +18,7 @@ public class FrameController : MonoBehaviour {
         
         // Starts one space below the first frame so the first active frame lands at the first
         // frame's own y.
-        float lastY = frames[0].transform.position.y - space;
+        float lastY = frames[0].transform.localPosition.y - space;
         Vector3 pos;
         for(int i = 0; i < frames.Count; i ++) {
             frames[i].SetActive(atives[i] == active);

@@ -29,6 +29,13 @@ public class GOSpawner: MonoBehaviour
 	
 	void Start ()
 	{
+		// Without a relative spawn transform the groups spawn relative to the origin; set before
+		// the prewarm group reads it.
+		if (relativeSpawn == null)
+		{
+			relativeSpawn = new GameObject("RelativeSpawn").transform;
+			relativeSpawn.position = new Vector3(0f, 0f, 0f);
+		}
 		
 		float time = 0f;
 		if (preWarm)
@@ -40,13 +47,6 @@ public class GOSpawner: MonoBehaviour
 		}
 		
 		InvokeRepeating("CreateGameObjectsGroupNormal", time, goGroupCreationInterval);
-		
-		// Runs after the first group is created, and assigning through a null Transform throws, so
-		// relativeSpawn must be set.
-		if (relativeSpawn == null)
-		{
-			relativeSpawn.position = new Vector3(0f, 0f, 0f);
-		}
 		
 	}
 	

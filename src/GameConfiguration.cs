@@ -51,8 +51,7 @@ public class GameConfiguration : MonoBehaviour {
         IList<Level.Constraint> constraints = level.Constraints;
 
         List<bool> guiShowComponents = new List<bool>();
-        // With no constraints, nothing below runs: there is no frame setup, no garage difficulty
-        // and no bonus effects, so the garage's bonus list stays unset.
+        // Level.Constraints is never null: with no constraints only the loop below is skipped.
         if (constraints != null) {
             foreach (Level.Constraint constraint in constraints) {
                 if (constraint.ConstraintType == Level.Constraint.ConstraintKind.TIME) {

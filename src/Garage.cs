@@ -143,8 +143,8 @@ public class Garage : MonoBehaviour, BonusEffectHandler, GameComponent {
     }
 
     bool IsBonus() {
-        // This throws if Configure(IList) was never called, which happens when the level has no
-        // constraints.
+        // This throws if Configure(IList) was never called; GameConfiguration calls it for every
+        // level, since Level.Constraints is never null.
         return bonus.Count > 0 && IsProbablity(bonusCreationProbablity);
     }
 
@@ -163,6 +163,7 @@ public class Garage : MonoBehaviour, BonusEffectHandler, GameComponent {
     }
 
     public virtual void OnGameEnd() {
+        CancelInvoke("OnGameStart");
         StopCreatingCars();
     }
 

@@ -58,6 +58,7 @@ public class JumpToPosition: MonoBehaviour
 	public void Configure (Transform transformTo)
 	{
 		useTransform = true;
+		this.transformTo = transformTo;
 		toPosition = transformTo.position;
 		totalDistance = Vector3.Distance(base.transform.position, toPosition);
 		to = 1f;
@@ -67,9 +68,9 @@ public class JumpToPosition: MonoBehaviour
 	{
 		base.transform.position = Vector3.MoveTowards(base.transform.position, toPosition, speed * Time.deltaTime);
 		float num = Vector3.Distance(base.transform.position, toPosition);
-		// Remaining fraction: 1 at the start, 0 at the target; totalDistance of 0 would divide by
-		// zero.
-		float num2 = num / totalDistance;
+		// Remaining fraction: 1 at the start, 0 at the target; an object that starts at its target
+		// has arrived.
+		float num2 = totalDistance > 0f ? num / totalDistance : 0f;
 		float num3 = Y(num2, 1f);
 		
 		if (scaleEffect)

@@ -84,8 +84,12 @@ public class LUserDataAccess {
 		if (File.Exists (Application.persistentDataPath + FILENAME)) {
 			BinaryFormatter bf = new BinaryFormatter ();
 			FileStream file = File.Open (Application.persistentDataPath + FILENAME, FileMode.Open);
-			LUsersSerializable luserSerializable = (LUsersSerializable)bf.Deserialize (file);
-			file.Close ();
+			LUsersSerializable luserSerializable;
+			try {
+				luserSerializable = (LUsersSerializable)bf.Deserialize (file);
+			} finally {
+				file.Close ();
+			}
 			idAutoIncrement=luserSerializable.idAutoIncrement;
 			foreach(LUserSerializable userS in luserSerializable.users){
 				usersDictionary.Add(userS.id,userS);

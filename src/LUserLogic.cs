@@ -82,6 +82,8 @@ public class LUserLogic : MonoBehaviour
 					starsWinned=lpOld.StarsWinned;
 					passed=lpOld.Passed;
 				}
+				passed=passed||lpOld.Passed;
+				starsWinned=Mathf.Max(starsWinned,lpOld.StarsWinned);
 			}
 			timesWinned+=levelPlayed.passed?1:0;
 			userLogged.SetLevelPlayed(levelPlayed.level.Id,(int)levelPlayed.level.GameMode,levelPlayed.level.LevelNumber,maxScore,passed,starsWinned,timesPlayed+1,timesWinned);

@@ -171,10 +171,12 @@ public class Level
 		}
 
 		/// <summary>
-		/// The copy takes only type and tutorial; value and values are left at 0 and null.
+		/// The copy takes value, values, type and tutorial.
 		/// </summary>
 		protected TypeValue(TypeValue tv)
 		{
+			this.value = tv.value;
+			this.values = tv.values;
 			this.type = tv.type;
 			this.tutorial = tv.tutorial;
 		}

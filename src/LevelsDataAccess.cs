@@ -518,7 +518,7 @@ public class LevelsDataAccess
 		level.Add (new Level.Constraint (30, Level.Constraint.ConstraintKind.DIFFICULTY, false));
 		spAdventureLevelsDic.Add (level.LevelNumber, level);
 
-		level = Level.CreateNormalLevel (spAdventureLevelsDic.Count + LevelsDataAccess.FIRST_LEVEL_NUMBER, GameMode.SP_ADVENTURE, 4000, 600, 7000, 2, 7, 3);
+		level = Level.CreateNormalLevel (spAdventureLevelsDic.Count + LevelsDataAccess.FIRST_LEVEL_NUMBER, GameMode.SP_ADVENTURE, 4000, 6000, 7000, 2, 7, 3);
 		level.Add (GetBonusEffectsUnlocked (spAdventureLevelsDic.Count + LevelsDataAccess.FIRST_LEVEL_NUMBER,Level.Bonu.BonusKind.EXTRA_TIME));
 		level.Add (new Level.Constraint (18, Level.Constraint.ConstraintKind.TIME, false));
 		level.Add (new Level.Constraint (2, Level.Constraint.ConstraintKind.BAD_MOVE, false));

@@ -74,9 +74,9 @@ public class LineRotation : MonoBehaviour {
         int m = 0;
         if(loop)
         {
-            // Negative indices are not folded here, so they come out negative in this branch.
-            n = index / positions.Count;
-            m = index % positions.Count;
+            // Floored, so negative indices wrap to the end of the previous lap.
+            n = Mathf.FloorToInt(index / (float)positions.Count);
+            m = index - n * positions.Count;
         } else
         {
             // Without looping, indices are held to the first and last point and no shift is added.

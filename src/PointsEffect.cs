@@ -27,8 +27,8 @@ public class PointsEffect: MonoBehaviour
 	void IncreasePoints ()
 	{
 		
-		// With zero final points nothing counts and the end listener never fires.
-		if (finalPoints != 0)
+		// Zero final points show 0 and end at the first tick.
+		if (finalPoints >= 0)
 		{
 			// Clamping to finalPoints makes the equality end check reachable even when steps do
 			// not divide evenly.

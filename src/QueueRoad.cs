@@ -142,7 +142,8 @@ public class QueueRoad : MonoBehaviour, BonusEffectHandler, GameComponent {
 			int pos = (miniCars.Count / 2) ;
 			pos = Mathf.Clamp(pos - 1, 0, miniCars.Count - 1);
 
-			return miniCars[pos].gameObject;
+			// An empty queue has no car to jump to.
+			return miniCars.Count > 0 ? miniCars[pos].gameObject : null;
 		}
 
 		return null;

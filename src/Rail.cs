@@ -73,8 +73,7 @@ public class Rail : MonoBehaviour
         levelsPositionOnWorld = new List<LevelPositionWorld>();
         levelsWorld = new List<LevelWorld>();
 
-        // Clamping below reads the first and last entries, so there must be at least one level
-        // whatever auto is.
+        // Only auto lays out the positions that the clamping below reads.
         if (auto)
         {
             LevelPositionWorld lpw;
@@ -212,7 +211,9 @@ public class Rail : MonoBehaviour
     private int ClampWorldPositionIndex(int value)
     {
         // Limits how far the first marker may go both ways, leaving END_SPAN slots at the far end
-        // and BEGIN_SPAN at the near end. With 20 auto levels: [-40 + 16, 2 + 4] = [-24, 6].
+        // and BEGIN_SPAN at the near end. With 20 auto levels: [-40 + 16, 2 + 4] = [-24, 6]. With no
+        // positions laid out there are no limits.
+        if (levelsPositionOnWorld.Count == 0) return value;
         return Mathf.Clamp(value, -levelsPositionOnWorld[levelsPositionOnWorld.Count - 1].linePositionIndex + END_SPAN * LINE_FACTOR,
                                             levelsPositionOnWorld[0].linePositionIndex + BEGIN_SPAN * LINE_FACTOR);
     }

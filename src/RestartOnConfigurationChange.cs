@@ -14,9 +14,9 @@ public class RestartOnConfigurationChange : MonoBehaviour {
 		GlobalConfiguration gc = GlobalConfiguration.Instance();
 		if (gc != null) {
 			gc.AddListener(type, OnConfigurationChange);
-			// Only non-public instance methods are found. A public or misspelled restartMethod
-			// leaves dynMethod null.
-			dynMethod = script.GetType().GetMethod(restartMethod, BindingFlags.NonPublic | BindingFlags.Instance);
+			// Public and non-public instance methods are found. A misspelled restartMethod leaves
+			// dynMethod null.
+			dynMethod = script.GetType().GetMethod(restartMethod, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 		}
 	}
 

@@ -42,7 +42,7 @@ public class Worker : MonoBehaviour {
 		foreach (WorkerData w in workers) {
 			total+=w.appearProbablity;
 		}
-		int sorted = UnityEngine.Random.Range (0, total + 1);
+		int sorted = UnityEngine.Random.Range (0, total);
 		int cont = 0;
 		worker = workers [0];
 		for (int i=0; i<workers.Count; i++) {

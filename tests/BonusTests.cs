@@ -76,6 +76,23 @@ namespace Tests
 				if (kind == Bonus.EXTRA_POINTS) change -= points;
 				Assert.True(changes[kind] == change, kind + " changed by " + change);
 			}
+
+			// A paint bonus with no small car left to paint: the effect goes without a target.
+			LUserLogic.AddBonusTool((int)BonusTool.BonusToolType.ELECTRICITY_FAILURE, false, 1);
+			LUserLogic.AddBonusTool((int)BonusTool.BonusToolType.EXPLODE_CARS, false, 1);
+			GameScene.level = WithBonus(Bonus.PAINT_CAR);
+			Player.Load("Game");
+			Host.Wait(0.3f);
+			StartGame();
+			while (Queue().Count == 0) Player.Step();
+			Car paint = WaitForCar();
+			Host.Click("ToolPowerCut");
+			Host.Click("ToolExplode");
+			Swipe(Direction.LEFT);
+			GameObject paintEffect = paint.bonusCar.BonusEffect.gameObject;
+			Host.Wait(1f);
+			Assert.Empty(Queue());
+			Assert.False(paintEffect);
 		}
 	}
 }

@@ -90,6 +90,8 @@ namespace Tests
 		public void BombCarsExplodeAtTheEndOfTheirCountdown()
 		{
 			Play(() => Normal(100000, 200000, 300000, C(Kind.TIME, 100), new Level.Constraint(new[] { 2, 100, 5 }, Kind.BOMB_CAR, false)));
+			// Without the bad-move frame, the bomb frame takes the next slot under the clock's.
+			Assert.Equal(new[] { 0f, -1.2f, -2.4f }, new[] { "TimeFrame", "BombCarsFrame", "TopFrame" }.Select(f => Find<Transform>(f).localPosition.y));
 			StartGame();
 			Host.Wait(1f);
 			MiniCar bomb = Queue()[0];

@@ -92,6 +92,10 @@ namespace Tests
 			Assert.Equal("ConstraintTIME", Find<BarInfo>("ReasonIcon").spriteRendererIcon.sprite.name);
 			Assert.False(Host.Find("Stars"));
 			Assert.False(Host.Find("NextLevel"));
+
+			End(() => Lost(3, 0));
+			Host.Wait(1f);
+			Assert.Equal("0", Find<TextMesh>("EndPointsText").text);
 		}
 
 		[Fact]

@@ -21,6 +21,7 @@ namespace Tests
 			Assert.Same(levels[0], LevelsDataAccess.GetSPAdventureFirstLevel());
 			Assert.Equal(6, LevelsDataAccess.GetNextSPAdventureLevel(5).LevelNumber);
 			Assert.Equal(100, LevelsDataAccess.GetNextSPAdventureLevel(100).LevelNumber);
+			Assert.All(levels, l => Assert.True(l.OneStarPoints <= l.TwoStarPoints && l.TwoStarPoints <= l.ThreeStarPoints, "level " + l.LevelNumber));
 
 			Level boss = LevelsDataAccess.GetSPAdventureLevel(10);
 			Assert.True(boss.BossLevel);
@@ -53,6 +54,8 @@ namespace Tests
 		{
 			StartServices();
 			Report(Won(1, 2100, 3));
+			Level one = LevelsDataAccess.GetSPAdventureLevel(1);
+			Report(new LevelPlayed(one, 2200, one.Get(Kind.TIME)));
 			Report(Won(2, 3100, 2));
 			Report(Won(2, 2600, 1));
 			Level three = LevelsDataAccess.GetSPAdventureLevel(3);
@@ -62,7 +65,9 @@ namespace Tests
 			Assert.False(LUserLogic.RemoveBonusTool((int)Tool.EXPLODE_CARS));
 
 			ResetStatic(typeof(LUserDataAccess), "userData");
+			Assert.True(System.IO.File.Exists(System.IO.Path.Combine(folder, "playersInfo.dat")));
 			LUser user = LUserDataAccess.Instance().GetFirstUser();
+			Assert.True(user.Levels[one.Id].Passed);
 			Assert.Equal(2, user.GetProgressOnMode((int)GameMode.SP_ADVENTURE));
 			LevelPlayedLUser two = user.Levels[Level.ConstructUniqueId(2, GameMode.SP_ADVENTURE)];
 			Assert.Equal(new[] { 3100, 2, 2, 2 }, new[] { two.MaxScore, two.StarsWinned, two.TimesPlayed, two.TimesWinned });

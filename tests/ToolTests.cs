@@ -58,6 +58,15 @@ namespace Tests
 			One<BoxBonusToolController>().DoAction(ActionType.GAME_SCENE_USE_BT_PAINT_CAR, null);
 			Assert.Equal(colours, Queue().Select(m => m.ValidDirection).Distinct().Count());
 			Assert.True(Find<BoxBonusTool>("BoxBonusTool").noBonusToolGO.activeSelf);
+
+			// A power cut still running when the level ends does not start the garage again.
+			Play(() => Normal(100000, 200000, 300000, C(Kind.TIME, 4)), 0, () => LUserLogic.AddBonusTool((int)Tool.ELECTRICITY_FAILURE, false, 1));
+			StartGame();
+			Host.Click("ToolPowerCut");
+			Host.Wait(5.5f);
+			Assert.True(Game.isLostedGameState());
+			Assert.Equal("Game", Application.loadedLevelName);
+			Assert.Equal("Stopped", Find<Animator>("GarageScreen").State);
 		}
 	}
 }
