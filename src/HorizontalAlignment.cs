@@ -15,12 +15,12 @@ public class HorizontalAlignment: MonoBehaviour
 	void Center ()
 	{
 		// Screen-left or screen-right edge, raycast into the scene to find the world x there.
-		Vector2 vector = left ? new Vector2(0f, 0f) : new Vector2(Screen.width, 0f);
-		float num = left ? 1f : -1f;
+		Vector2 screenEdge = left ? new Vector2(0f, 0f) : new Vector2(Screen.width, 0f);
+		float inward = left ? 1f : -1f;
 		Camera camera = GameObject.Find("Main Camera").GetComponent<Camera>();
 		
 		RaycastHit raycastHit;
-		Ray ray = camera.ScreenPointToRay(vector);
+		Ray ray = camera.ScreenPointToRay(screenEdge);
 		
 		if (Physics.Raycast(ray, out raycastHit, 1000f))
 		{
@@ -28,7 +28,7 @@ public class HorizontalAlignment: MonoBehaviour
 			Vector3 position = base.transform.position;
 			// Shifts by half the object's x scale inward so its edge meets the screen edge, then
 			// adds span.
-			position.x = point.x + base.transform.localScale.x / 2f * num + span;
+			position.x = point.x + base.transform.localScale.x / 2f * inward + span;
 			base.transform.position = position;
 		}else{
 			Debug.Log("Not move");

@@ -67,17 +67,17 @@ public class JumpToPosition: MonoBehaviour
 	void Update ()   
 	{
 		base.transform.position = Vector3.MoveTowards(base.transform.position, toPosition, speed * Time.deltaTime);
-		float num = Vector3.Distance(base.transform.position, toPosition);
+		float distance = Vector3.Distance(base.transform.position, toPosition);
 		// Remaining fraction: 1 at the start, 0 at the target; an object that starts at its target
 		// has arrived.
-		float num2 = totalDistance > 0f ? num / totalDistance : 0f;
-		float num3 = Y(num2, 1f);
+		float remaining = totalDistance > 0f ? distance / totalDistance : 0f;
+		float scale = Y(remaining, 1f);
 		
 		if (scaleEffect)
 		{
 			Vector3 localScale = base.transform.localScale;
-			localScale.y = num3 + scaleDif;
-			localScale.x = num3 + scaleDif;
+			localScale.y = scale + scaleDif;
+			localScale.x = scale + scaleDif;
 			base.transform.localScale = localScale;
 		}
 		
@@ -90,7 +90,7 @@ public class JumpToPosition: MonoBehaviour
 		}
 		
 		// OnDestroy runs before the object is destroyed, so listeners can still read it.
-		if (num2 < 0.01f)
+		if (remaining < 0.01f)
 		{
 			
 			if (OnDestroy != null)

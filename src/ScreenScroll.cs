@@ -79,11 +79,11 @@ public class ScreenScroll: MonoBehaviour
 		log += "First Touch:" + diference[1].ToString() + "\n";
 		Camera camera = GameObject.Find("Main Camera").GetComponent<Camera>();
 		RaycastHit raycastHit = ToWorldPosition(diference[0]);
-		RaycastHit raycastHit2 = ToWorldPosition(diference[1]);
+		RaycastHit firstTouchHit = ToWorldPosition(diference[1]);
 		// Camera moves opposite the finger's world-space drag so the scene follows the finger.
-		endPosition = new Vector3(camera.transform.position.x - (raycastHit.point.x - raycastHit2.point.x), 0f, -10f);
+		endPosition = new Vector3(camera.transform.position.x - (raycastHit.point.x - firstTouchHit.point.x), 0f, -10f);
 		log += "End Touch World:" + raycastHit.point.ToString() + "\n";
-		log += "First Touch World:" + raycastHit2.point.ToString() + "\n";
+		log += "First Touch World:" + firstTouchHit.point.ToString() + "\n";
 		log += "Times:" + times.ToString() + "\n";
 		times++;
 	}
@@ -102,10 +102,10 @@ public class ScreenScroll: MonoBehaviour
 		log += "First Touch:" + position.ToString() + "\n";
 		Camera camera = GameObject.Find("Main Camera").GetComponent<Camera>();
 		RaycastHit raycastHit = ToWorldPosition(position);
-		RaycastHit raycastHit2 = ToWorldPosition(pos);
-		endPosition = new Vector3(camera.transform.position.x - (raycastHit.point.x - raycastHit2.point.x), 0f, -10f);
+		RaycastHit previousHit = ToWorldPosition(pos);
+		endPosition = new Vector3(camera.transform.position.x - (raycastHit.point.x - previousHit.point.x), 0f, -10f);
 		log += "End Touch World:" + raycastHit.point.ToString() + "\n";
-		log += "First Touch World:" + raycastHit2.point.ToString() + "\n";
+		log += "First Touch World:" + previousHit.point.ToString() + "\n";
 		log += "Times:" + times.ToString() + "\n";
 		times++;
 		// The current sample becomes the reference for the next call, so each call moves by one
@@ -170,9 +170,8 @@ public class ScreenScroll: MonoBehaviour
 		
 		if (Input.touchCount > 0)
 		{
-			Vector3[] array = new Vector3[2];
-			Touch[] touches = Input.touches;
-			foreach (Touch touch in touches)
+			Vector3[] positions = new Vector3[2];
+			foreach (Touch touch in Input.touches)
 			{
 				
 				if (touch.phase == TouchPhase.Began)
@@ -188,34 +187,34 @@ public class ScreenScroll: MonoBehaviour
 						if (touch.phase == TouchPhase.Moved)
 						{
 							
-							float num = Time.time - fingerStartTime;
+							float swipeTime = Time.time - fingerStartTime;
 							float magnitude = (touch.position - fingerStartPos).magnitude;
 							// minSwipeDist is never assigned, so any movement counts.
-							if (isSwipe && num < maxSwipeTime && magnitude > minSwipeDist)
+							if (isSwipe && swipeTime < maxSwipeTime && magnitude > minSwipeDist)
 							{
 								
 								Vector2 to = touch.position - fingerStartPos;
-								Vector2 zero = Vector2.zero;
+								Vector2 direction = Vector2.zero;
 								if (Mathf.Abs(to.x) > Mathf.Abs(to.y))
 								{
-									zero = Vector2.right * Mathf.Sign(to.x);
+									direction = Vector2.right * Mathf.Sign(to.x);
 								}else{
-									zero = Vector2.up * Mathf.Sign(to.y);
+									direction = Vector2.up * Mathf.Sign(to.y);
 								}
 									
 								// Only horizontal swipes return data; vertical swipes return null.
-								if (zero.x != 0f)
+								if (direction.x != 0f)
 								{
-									array[0] = touch.position;
-									array[1] = fingerStartPos;
+									positions[0] = touch.position;
+									positions[1] = fingerStartPos;
 									// Resets the start to the current point so the next Moved
 									// reports only the new delta.
 									fingerStartPos = new Vector3(touch.position.x, touch.position.y, 0f);
-									return array;
+									return positions;
 								}else{
-									if (zero.y != 0f)
+									if (direction.y != 0f)
 									{
-										if (zero.y > 0f)
+										if (direction.y > 0f)
 										{
 											return null;
 										}
