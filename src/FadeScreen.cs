@@ -24,14 +24,14 @@ public class FadeScreen: MonoBehaviour, IFade
 	/// Parallel to ltrects by listId: holds the unscaled rects every tween returns to, so it is
 	/// never tweened itself.
 	/// </summary>
-	System.Collections.Generic.List<FadeScreen.LTRects> ltrectsOriginal;
+	System.Collections.Generic.List<LTRects> ltrectsOriginal;
 	
-	System.Collections.Generic.List<FadeScreen.LTRects> ltrects;
+	System.Collections.Generic.List<LTRects> ltrects;
 
 	public FadeScreen ()
 	{
-		this.ltrectsOriginal = new System.Collections.Generic.List<FadeScreen.LTRects>();
-		this.ltrects = new System.Collections.Generic.List<FadeScreen.LTRects>();
+		this.ltrectsOriginal = new System.Collections.Generic.List<LTRects>();
+		this.ltrects = new System.Collections.Generic.List<LTRects>();
 	}
 	
 	void Awake ()
@@ -155,7 +155,7 @@ public class FadeScreen: MonoBehaviour, IFade
 	
 	public void LTRectsListAlpha (float to, float time)
 	{
-		foreach (FadeScreen.LTRects lTRects in ltrects)
+		foreach (LTRects lTRects in ltrects)
 		{
 			
 			if (lTRects.ative)
@@ -178,8 +178,8 @@ public class FadeScreen: MonoBehaviour, IFade
 		while (listId >= ltrects.Count)
 		{
 			
-			ltrectsOriginal.Add(new FadeScreen.LTRects());
-			ltrects.Add(new FadeScreen.LTRects());
+			ltrectsOriginal.Add(new LTRects());
+			ltrects.Add(new LTRects());
 		}
 		
 	}
@@ -190,19 +190,19 @@ public class FadeScreen: MonoBehaviour, IFade
 		CreateLTRectsToListId(listId);
 		// The stored original and the live rect must be separate instances, or tweening one would
 		// move the other.
-		LTRect item = new LTRect(new Rect(rect));
-		LTRect value = new LTRect(new Rect(rect));
-		ltrectsOriginal[listId].ltrects.Add(item);
+		LTRect original = new LTRect(new Rect(rect));
+		LTRect ltrect;
+		ltrectsOriginal[listId].ltrects.Add(original);
 		if (ltrects[listId].scaleOutOnBoot)
 		{
 			// Starts with zero height at the vertical middle, matching the centred collapsed state
 			// ScaleInButtons tweens to.
-			value = new LTRect(rect.x, rect.y + rect.height / 2f, rect.width, 0f);
+			ltrect = new LTRect(rect.x, rect.y + rect.height / 2f, rect.width, 0f);
 		}else{
-			value = new LTRect(new Rect(rect));
+			ltrect = new LTRect(new Rect(rect));
 		}
 		
-		ltrects[listId].ltrects.Add(value);
+		ltrects[listId].ltrects.Add(ltrect);
 	}
 	
 	public LTRect GetLTRect (int i)
@@ -220,7 +220,7 @@ public class FadeScreen: MonoBehaviour, IFade
 		if (ltrects.Count == 0)
 		{
 			
-			ltrects.Add(new FadeScreen.LTRects());
+			ltrects.Add(new LTRects());
 		}
 		
 		LTRect lTRect = new LTRect(rect);
@@ -265,10 +265,10 @@ public class FadeScreen: MonoBehaviour, IFade
 		for (int i = 0; i < Count(listId); i++)
 		{
 			
-			LTRect gUILTRect = GetLTRect(listId, i);
-			LeanTween.scale(gUILTRect, GetSizeLTRectOriginal(listId, i), time);
-			LeanTween.alpha(gUILTRect, 1f, time);
-			LeanTween.move(gUILTRect, GetPositionLTRectOriginal(listId, i), time);
+			LTRect lTRect = GetLTRect(listId, i);
+			LeanTween.scale(lTRect, GetSizeLTRectOriginal(listId, i), time);
+			LeanTween.alpha(lTRect, 1f, time);
+			LeanTween.move(lTRect, GetPositionLTRectOriginal(listId, i), time);
 		}
 		
 	}
@@ -280,10 +280,10 @@ public class FadeScreen: MonoBehaviour, IFade
 		for (int i = 0; i < Count(listId); i++)
 		{
 			
-			LTRect gUILTRect = GetLTRect(listId, i);
-			LeanTween.scale(gUILTRect, GetSizeLTRectCentered(listId, i), time);
-			LeanTween.alpha(gUILTRect, 0f, time);
-			LeanTween.move(gUILTRect, GetPositionLTRectCentered(listId, i), time);
+			LTRect lTRect = GetLTRect(listId, i);
+			LeanTween.scale(lTRect, GetSizeLTRectCentered(listId, i), time);
+			LeanTween.alpha(lTRect, 0f, time);
+			LeanTween.move(lTRect, GetPositionLTRectCentered(listId, i), time);
 		}
 		
 	}
@@ -361,28 +361,28 @@ public class FadeScreen: MonoBehaviour, IFade
 	
 	void PerformEffect (int listId, float time, int effect)
 	{
-		FadeScreen.GetVector2 vector;
-		FadeScreen.GetVector2 vector2;
+		GetVector2 size;
+		GetVector2 position;
 		// fatorX and fatorY are shared fields, so they must be set here before the delegates read
 		// them.
 		if (effect == 0)
 		{
 			fatorX = 0.98f;
 			fatorY = 0.85f;
-			vector = new FadeScreen.GetVector2(GetSizeLTRectOriginalFator);
-			vector2 = new FadeScreen.GetVector2(GetSizeLTRectOriginalCentredFator);
+			size = GetSizeLTRectOriginalFator;
+			position = GetPositionLTRectOriginalCentredFator;
 		}
 		else if (effect == 1)
 		{
-			vector = new FadeScreen.GetVector2(GetSizeLTRectOriginal);
-			vector2 = new FadeScreen.GetVector2(GetPositionLTRectOriginal);
+			size = GetSizeLTRectOriginal;
+			position = GetPositionLTRectOriginal;
 		}
 		else
 		{
 			fatorX = 0.88f;
 			fatorY = 0.88f;
-			vector = new FadeScreen.GetVector2(GetSizeLTRectOriginalFator);
-			vector2 = new FadeScreen.GetVector2(GetSizeLTRectOriginalCentredFator);
+			size = GetSizeLTRectOriginalFator;
+			position = GetPositionLTRectOriginalCentredFator;
 		}
 		
 		for (int i=0; i < ltrects[listId].ltrects.Count; i++)
@@ -390,8 +390,8 @@ public class FadeScreen: MonoBehaviour, IFade
 			
 			{
 				LTRect lTRect = ltrects[listId].ltrects[i];
-				LeanTween.scale(lTRect, vector(listId, i), time);
-				LeanTween.move(lTRect, vector2(listId, i), time);
+				LeanTween.scale(lTRect, size(listId, i), time);
+				LeanTween.move(lTRect, position(listId, i), time);
 			}
 		}
 		
@@ -403,7 +403,7 @@ public class FadeScreen: MonoBehaviour, IFade
 		return new Vector2(lTRect.rect.width * fatorX, lTRect.rect.height * fatorY);
 	}
 	
-	Vector2 GetSizeLTRectOriginalCentredFator (int listId, int i)
+	Vector2 GetPositionLTRectOriginalCentredFator (int listId, int i)
 	{
 		LTRect lTRect = ltrectsOriginal[listId].ltrects[i];
 		// Offsets position by half the lost size so the shrunk rect stays centred; e.g. width 100

@@ -19,7 +19,7 @@ public class FadeSound: MonoBehaviour, IFade
 	
 	public float delay;
 	
-	FadeSound.FadeStateSound fadeState;
+	FadeStateSound fadeState;
 	
 	public float fadeSpeed = 1f;
 	
@@ -34,17 +34,17 @@ public class FadeSound: MonoBehaviour, IFade
 	
 	void Awake ()
 	{
-		fadeState = FadeSound.FadeStateSound.STOPPED;
+		fadeState = FadeStateSound.STOPPED;
 	}
 	
 	void FixedUpdate ()
 	{
 		
-		if (fadeState == FadeSound.FadeStateSound.FADING_IN)
+		if (fadeState == FadeStateSound.FADING_IN)
 		{
 			OneStepFadeIn();
 		}else{
-			if (fadeState == FadeSound.FadeStateSound.FADING_OUT)
+			if (fadeState == FadeStateSound.FADING_OUT)
 			{
 				OneStepFadeOut();
 			}
@@ -67,9 +67,9 @@ public class FadeSound: MonoBehaviour, IFade
 	public void RealFadeIn ()
 	{
 		// Repeated calls while already fading in do not reset volume to zero.
-		if (fadeState != FadeSound.FadeStateSound.FADING_IN)
+		if (fadeState != FadeStateSound.FADING_IN)
 		{
-			fadeState = FadeSound.FadeStateSound.FADING_IN;
+			fadeState = FadeStateSound.FADING_IN;
 			audioSource.volume = 0f;
 		}
 		
@@ -78,9 +78,9 @@ public class FadeSound: MonoBehaviour, IFade
 	public virtual void FadeOut ()
 	{
 		// Fading out is only started from the fading-in state; a stopped source is left alone.
-		if (fadeState == FadeSound.FadeStateSound.FADING_IN)
+		if (fadeState == FadeStateSound.FADING_IN)
 		{
-			fadeState = FadeSound.FadeStateSound.FADING_OUT;
+			fadeState = FadeStateSound.FADING_OUT;
 		}
 		
 	}
@@ -96,19 +96,19 @@ public class FadeSound: MonoBehaviour, IFade
 	public virtual void ResetToOut ()
 	{
 		audioSource.volume = 0f;
-		fadeState = FadeSound.FadeStateSound.FADING_OUT;
+		fadeState = FadeStateSound.FADING_OUT;
 	}
 	
 	public virtual void ResetToIn ()
 	{
 		audioSource.volume = 1f;
-		fadeState = FadeSound.FadeStateSound.FADING_IN;
+		fadeState = FadeStateSound.FADING_IN;
 	}
 	
 	public void StopSound ()
 	{
 		audioSource.Stop();
-		fadeState = FadeSound.FadeStateSound.STOPPED;
+		fadeState = FadeStateSound.STOPPED;
 	}
 	
 	void OneStepFadeIn ()
@@ -136,9 +136,5 @@ public class FadeSound: MonoBehaviour, IFade
 			StopSound();
 		}
 		
-	}
-	
-	public FadeSound ()
-	{
 	}
 }

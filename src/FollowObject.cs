@@ -19,8 +19,4 @@ public class FollowObject: MonoBehaviour
 	void Reset ()
 	{
 	}
-
-	public FollowObject ()
-	{
-	}
 }

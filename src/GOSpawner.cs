@@ -15,7 +15,7 @@ public class GOSpawner: MonoBehaviour
 	
 	public float goSpace = 3f;
 	
-	public List<GOSpawner.SpawnInfo> gos;
+	public List<SpawnInfo> gos;
 	
 	public float posXSpawn = -12f;
 	
@@ -34,7 +34,7 @@ public class GOSpawner: MonoBehaviour
 		if (relativeSpawn == null)
 		{
 			relativeSpawn = new GameObject("RelativeSpawn").transform;
-			relativeSpawn.position = new Vector3(0f, 0f, 0f);
+			relativeSpawn.position = Vector3.zero;
 		}
 		
 		float time = 0f;
@@ -62,17 +62,17 @@ public class GOSpawner: MonoBehaviour
 	
 	void CreateGameObjectsGroup (float posX)
 	{
-		foreach (GOSpawner.SpawnInfo current in gos)
+		foreach (SpawnInfo spawnInfo in gos)
 		{
 			
-			GameObject gameObject = (GameObject)Object.Instantiate(goPrefab, new Vector3(posXSpawn, current.posY, -1f) + new Vector3(relativeSpawn.position.x + posX, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
+			GameObject go = (GameObject)Object.Instantiate(goPrefab, new Vector3(posXSpawn, spawnInfo.posY, -1f) + new Vector3(relativeSpawn.position.x + posX, 0f, 0f), Quaternion.identity);
 			// z scale 0 flattens the object; only x and y follow size.
-			gameObject.transform.localScale = new Vector3(current.size, current.size, 0f);
-			Move move = (Move)gameObject.GetComponent(typeof(Move));
+			go.transform.localScale = new Vector3(spawnInfo.size, spawnInfo.size, 0f);
+			Move move = (Move)go.GetComponent(typeof(Move));
 			if (move != null)
 			{
 				
-				move.endPosition = new Vector3(posXEnd, current.posY, -1f) + new Vector3(relativeSpawn.position.x + posX, 0f, 0f);
+				move.endPosition = new Vector3(posXEnd, spawnInfo.posY, -1f) + new Vector3(relativeSpawn.position.x + posX, 0f, 0f);
 				move.speed = goSpeed;
 				move.destroy = false;
 			}
@@ -83,19 +83,11 @@ public class GOSpawner: MonoBehaviour
 		
 	}
 
-	public GOSpawner ()
-	{
-	}
-	
 	[System.Serializable]
 	public class SpawnInfo
 	{
 		public float posY;
 		
 		public float size;
-
-		public SpawnInfo ()
-		{
-		}
 	}
 }
