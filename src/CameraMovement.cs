@@ -14,7 +14,7 @@ public class CameraMovement : MonoBehaviour {
 	}
 	
 	void Update () {
-		((Camera)GetComponent<Camera>()).transform.position = Vector3.MoveTowards(((Camera)GetComponent<Camera>()).transform.position, endPosition, Time.deltaTime*speed);
+		GetComponent<Camera>().transform.position = Vector3.MoveTowards(GetComponent<Camera>().transform.position, endPosition, Time.deltaTime*speed);
 	}
 	
 	/// <summary>
@@ -33,7 +33,7 @@ public class CameraMovement : MonoBehaviour {
 	public void MoveTowardsTo(float x)
 	{
 		float f = this.FinalX(x);
-		endPosition = new Vector3(f, ((Camera)GetComponent<Camera>()).transform.position.y, ((Camera)GetComponent<Camera>()).transform.position.z);;
+		endPosition = new Vector3(f, GetComponent<Camera>().transform.position.y, GetComponent<Camera>().transform.position.z);
 	}
 	
 	/// <summary>

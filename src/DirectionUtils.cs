@@ -6,7 +6,7 @@ using System;
 public class DirectionUtils {
 
 	/// <summary>
-	/// Matches the 1 to 4 range that MiniCar draws random directions from.
+	/// The 1 to 4 range (UP to LEFT) that MiniCar, Garage and QueueRoad draw random directions from.
 	/// </summary>
 	public const int DirectionMin = 1;
 	public const int DirectionMax = 4;

@@ -187,7 +187,7 @@ public class Garage : MonoBehaviour, BonusEffectHandler, GameComponent {
     Direction GetRandomDirection() {
         // The integer upper bound is exclusive, so the result is one of values 1 to 4. Value 0 is
         // never produced.
-        return (Direction)UnityEngine.Random.Range(1, 5);
+        return (Direction)UnityEngine.Random.Range(DirectionUtils.DirectionMin, DirectionUtils.DirectionMax + 1);
     }
 
     public void AddListener(ListenerType configType, System.Action listener) {

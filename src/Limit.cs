@@ -79,7 +79,7 @@ public class Limit : MonoBehaviour
 
 	public float Increased {
 		set {
-			Animator animator = (Animator) GetComponent<Animator>();
+			Animator animator = GetComponent<Animator>();
 			animator.SetBool("increased", false);
 		}
 	}
@@ -100,12 +100,12 @@ public class Limit : MonoBehaviour
 	}
 
 	private void SetIncreasedAnimation () {
-		Animator animator = (Animator) GetComponent<Animator>();
+		Animator animator = GetComponent<Animator>();
 		animator.SetTrigger("increased");
 	}
 
 	private void SetNotIncreaseAnimation () {
-		Animator animator = (Animator) GetComponent<Animator>();
+		Animator animator = GetComponent<Animator>();
 		animator.SetBool("increased", false);	
 	}
 

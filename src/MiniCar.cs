@@ -87,8 +87,8 @@ public class MiniCar : MonoBehaviour {
 
 	private void InitCarNormal(QueueRoad road, LineRotation line, Car.Type carType, int atualPos, int spriteIndex) {
 		InitCar(road, line, carType, atualPos);
-		// Range on ints excludes 5, so the direction value is 1 to 4.
-		this.ValidDirection = (Direction) UnityEngine.Random.Range(1, 5);
+		// Range on ints excludes its upper bound, so the direction value is 1 to 4.
+		this.ValidDirection = (Direction) UnityEngine.Random.Range(DirectionUtils.DirectionMin, DirectionUtils.DirectionMax + 1);
 		carNormal.Configure(ValidDirection, spriteIndex);
 	}
 

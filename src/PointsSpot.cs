@@ -74,7 +74,7 @@ public class PointsSpot : MonoBehaviour, BonusEffectHandler, GameComponent, ICon
 
 	private void UpdateTextGO(){
         if(text) {
-			((TextMesh) text.GetComponent<TextMesh>()).text = points.ToString();
+			text.GetComponent<TextMesh>().text = points.ToString();
         }
 	}
     

@@ -297,7 +297,7 @@ public class QueueRoad : MonoBehaviour, BonusEffectHandler, GameComponent {
 
 	public void PaintMiniCarsRandomColor () {
 		// Range with ints excludes the upper bound, so direction is 1 to 4.
-		int direction = UnityEngine.Random.Range (1, 5);
+		int direction = UnityEngine.Random.Range (DirectionUtils.DirectionMin, DirectionUtils.DirectionMax + 1);
 		PaintMiniCars ((Direction) direction);
 	}
 

@@ -217,12 +217,12 @@ public class Spawner : MonoBehaviour, BonusEffectHandler {
 	}
 
 	public void EnableHaloDanger () {
-		Animator haloAnimator = (Animator) GetComponent<Animator>();
+		Animator haloAnimator = GetComponent<Animator>();
 		haloAnimator.SetBool("danger", true);
 	}
 
 	public void DisableeHaloDanger () {
-		Animator haloAnimator = (Animator) GetComponent<Animator>();
+		Animator haloAnimator = GetComponent<Animator>();
 		haloAnimator.SetBool("danger", false);
 	}
 
