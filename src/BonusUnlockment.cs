@@ -79,7 +79,7 @@ public class BonusToolsUnlockment: MonoBehaviour{
 	/// Returns -1 when the type is not configured.
 	/// </summary>
 	public int GetUnclockmentLevelByType(BonusTool.BonusToolType tpye){
-		BonusToolUnlockment bonus = GetBonusEffectUnlockByType(tpye);
+		BonusToolUnlockment bonus = GetBonusToolUnlockByType(tpye);
 		
 		if(bonus == null){
 			return -1;
@@ -89,7 +89,7 @@ public class BonusToolsUnlockment: MonoBehaviour{
 	}
 
 	public bool IsUnlockementLevel(int progress, BonusTool.BonusToolType tpye){
-		BonusToolUnlockment bonus = GetBonusEffectUnlockByType(tpye);
+		BonusToolUnlockment bonus = GetBonusToolUnlockByType(tpye);
 		
 		if(bonus == null){
 			return false;
@@ -99,7 +99,7 @@ public class BonusToolsUnlockment: MonoBehaviour{
 	}
 	
 	public bool IsBonusUnlocked(int progress, BonusTool.BonusToolType tpye){
-		BonusToolUnlockment bonus = GetBonusEffectUnlockByType(tpye);
+		BonusToolUnlockment bonus = GetBonusToolUnlockByType(tpye);
 		
 		if(bonus == null){
 			return false;
@@ -111,7 +111,7 @@ public class BonusToolsUnlockment: MonoBehaviour{
 	/// <summary>
 	/// The first entry with a matching type wins.
 	/// </summary>
-	private BonusToolUnlockment GetBonusEffectUnlockByType(BonusTool.BonusToolType type){
+	private BonusToolUnlockment GetBonusToolUnlockByType(BonusTool.BonusToolType type){
 		foreach(BonusToolUnlockment au in bonusToolsUnlockment){
 			if(type.Equals(au.type)){
 				return au;

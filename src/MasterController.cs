@@ -65,13 +65,13 @@ public class MasterController : MonoBehaviour, IController
 	private bool DoAction(ActionType action, bool handleVerify, object arg){
 		int actionInt = (int) action;
 		// 400 and 401 are tested before the ranges because both lie outside them.
-		if(actionInt == 400){
+		if(action == ActionType.APP_EXIT_GAME){
 			if(!handleVerify){
 				ExitGame();
 			}
 			
 			return true;
-		}else if(actionInt == 401){
+		}else if(action == ActionType.APP_START_GAME){
 			if(!handleVerify){
 				// The code and arg are stored because the fade callback takes no arguments. A
 				// second action before the fade ends overwrites them.
@@ -104,9 +104,9 @@ public class MasterController : MonoBehaviour, IController
 		int actionInt = (int) actionType;
 		// Code 1 loads the Game scene with arg cast to Level, so it never loads build index 1.
 		// Other codes 0–199 load that build index.
-		if(actionInt == 401){
+		if(actionType == ActionType.APP_START_GAME){
 			PlayOnSPAdventureMode();
-		} else if(actionInt == 1){
+		} else if(actionType == ActionType.SCENE_LOAD_GAME){
 			LoadGame((Level) arg);
 		} else if(actionInt >= APP_LOAD_SCENE_MIN_INCLUSIVE && actionInt < APP_LOAD_SCENE_MAX_EXCLUSIVE){
 			LoadLevel(actionInt);
